@@ -1,0 +1,9 @@
+using LitJson;
+using UnityEngine;
+
+/// <summary>
+/// Buff工厂
+/// </summary>
+public class BuffFactory
+{
+}

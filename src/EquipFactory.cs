@@ -1,0 +1,10 @@
+using LitJson;
+using STICKGAME;
+using UnityEngine;
+
+/// <summary>
+/// Device factory
+/// </summary>
+public class EquipFactory
+{
+}

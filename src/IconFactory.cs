@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// IconFactory
+/// </summary>
+public class IconFactory
+{
+}

@@ -1,0 +1,6 @@
+public class MonsterMoveData{
+	/// <summary>
+	/// Which movement script the monster uses.
+	/// </summary>
+	public MonsterMoveType type;
+}

@@ -1,0 +1,20 @@
+public class Skill_C011005: Skill_C011004 {
+    #region 技能描述
+    public static new string Name{ get{ return  Extension.L("Skill_C011005_Name");}} 
+    #endregion 技能描述
+
+    #region 技能属性
+    protected override void PropertyHandle() {
+        base.PropertyHandle();
+        /*** 属性表 User_Skill__SkillPropertyData ***/
+        K("attack1").baseValue = level*0.3f+1f;
+        K("radius1").baseValue = 10f;
+        K("interval1").baseValue = 0.3f;
+        K("continueTime1").baseValue = 8f;
+        SE.circle.Init(K("radius1").value,K("continueTime1").value,K("interval1").value,K("attack1").value);
+        K("pr").baseValue = 0.2f;
+        // At this tier, frozen lasts 3 seconds at a 20% chance.
+        K("time").baseValue = 3f;
+    }
+    #endregion 技能属性
+}

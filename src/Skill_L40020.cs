@@ -1,0 +1,12 @@
+using UnityEngine;
+//巨大的鸡窝
+public class Skill_L40020 : Skill
+{
+    public static new string Name { get { return "巨大的鸡窝"; } }
+    public override string valueTips { get { return "宠物继承数量增加" + T(K("inheritPetAmount").value); } }
+    protected override void PropertyHandle()
+    {
+        // Adds one inherited pet per level on the shared inheritPetAmount key.
+        SetRoleProperty("inheritPetAmount", level); 
+    }
+}

@@ -1,0 +1,22 @@
+public class Skill_M100004 : Skill
+{
+    public static string Name => "冰霜伤害";
+
+    public override string valueTips => "造成冰冻";
+
+    protected override void PropertyHandle()
+    {
+        // K_AttackHitPR of 0.1 is the only gate, because the hit handler does not check the
+        // attacker.
+        K(K_AttackHitPR).baseValue = 0.1f;
+        K("time").baseValue = 2f;
+    }
+
+    protected override void OnAttackHit(HurtData data)
+    {
+        Buff buff = new Buff(this, K("time").value);
+        buff.SetFrozen();
+        data.sufferBody.buffController.AddBuff(buff);
+    }
+
+}

@@ -1,0 +1,23 @@
+public class Skill_S1100003 : Skill
+{
+    static public string Name { get { return "铁锹"; } }
+    public override string valueTips
+    { get { return $"对被身上带有{Buff.E(BuffEffectType.Frost)}的敌人造成伤害提高{SN(Extension.P(K("Rate").value, 100f))}"; } }
+
+    protected override void PropertyHandle()
+    {
+        // Used as a multiplier, so level 1 gives 1.0 and leaves damage unchanged; level 2 doubles
+        // it.
+        K("Rate").baseValue = 1f * level;
+    }
+
+    protected override void OnHurtEnemy(HurtData data)
+    {
+        if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Frost))
+        {
+            // Multiplies only when the target carries the Frost effect; other hits pass through
+            // untouched.
+            data.attack = BigIntegerUtils.Multiply(data.attack, K("Rate").value);
+        }
+    }
+}

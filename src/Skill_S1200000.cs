@@ -1,0 +1,14 @@
+public class Skill_S1200000 : HaloSkill
+{
+    public static string Name { get { return "火把"; } }
+    public override string valueTips
+    { get { return $"宠物{hurtElement.E}伤害增加{SN(Extension.P(K("fireAttackPet").value, 100f))}"; } }
+
+    protected override void PropertyHandle()
+    {
+        // Sets the fire field before the pet bonus; level 2 gives 0.25 * 2 = 0.5.
+        fire = 1;
+        SetRoleProperty("fireAttackPet", 0.25f * level);
+    }
+
+}

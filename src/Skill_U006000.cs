@@ -1,0 +1,17 @@
+public class Skill_U006000 : Skill
+{
+    public override string valueTips
+    {
+        get
+        {
+            return Extension.U("伤害提高" + Extension.T(Extension.P(K("attack1").value, 100f)) + "  " + levelTips);
+        }
+    }
+
+    protected override void PropertyHandle()
+    {
+        // Adds 0.5 to attack1 per level, so level 3 gives 1.5.
+        SetAttachSkillProperty("attack1", level * 0.5f);
+    }
+
+}

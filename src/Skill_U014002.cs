@@ -1,0 +1,16 @@
+public class Skill_U014002 : Skill
+{
+    public override string valueTips
+    {
+        get { return Extension.U("冷却时间减少" + Extension.T(K(K_Cooldown).value) + "  " + levelTips); }
+    }
+
+    protected override void PropertyHandle()
+    {
+        isOnly = true;
+        maxLevel = 20;
+        // Subtracts 0.3 per level; at maxLevel 20 the cooldown drops by 6.
+        SetAttachSkillProperty(K_Cooldown, -level * 0.3f);
+    }
+
+}

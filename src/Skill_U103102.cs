@@ -1,0 +1,13 @@
+using UnityEngine;
+//导弹
+//爆粹-爆附魔等级3: 导弹持续时间+0.5s
+public class Skill_U103102 : Skill
+{
+    public override string valueTips { get { return U("持续时间提高" + T(K("continueTime1").value) + "  " + levelTips); } }
+    protected override void PropertyHandle()
+    {
+        isOnly = true;
+        // Missile duration rises by 0.5 per level.
+        SetAttachSkillProperty("continueTime1", level * 0.5f);
+    }
+}

@@ -1,0 +1,16 @@
+//冷却时间 0.3%
+public class Skill_U516001 : Skill
+{
+    public override string valueTips
+    {
+        get { return ("冷却时间减少" + K(K_Cooldown).value.T() + "  " + levelTips) .U(); }
+    }
+
+    protected override void PropertyHandle()
+    {
+        isOnly = true;
+        maxLevel = 20;
+        // The cooldown falls by 0.3 per level up to the level 20 cap, which gives -6.
+        SetAttachSkillProperty(K_Cooldown, -level * 0.3f);
+    }
+}
