@@ -119,6 +119,23 @@ public class AttackController : BaseController
 
     public BallCollisionObstacleEvent onTriggerEnterObstacle { get; set; }
 
+    public AttackController(Role role) : base(role)
+    {
+        bulletStyleList = new List<string>();
+        onAttackBefore = new BaseAttackControllerEvent();
+        onAttackAtfer = new BaseAttackControllerEvent();
+        onHitBefore = new AttackControllerEvent();
+        onHitAfter = new AttackControllerEvent();
+        onKill = new AttackControllerEvent();
+        onMiss = new AttackControllerEvent();
+        onBallDead = new ShootControllerEvent();
+        onShoot = new ShootControllerEvent();
+        onCollisionBody = new BallCollisionEvent();
+        onTriggerEnterBody = new BallCollisionEvent();
+        onCollisionObstacle = new BallCollisionObstacleEvent();
+        onTriggerEnterObstacle = new BallCollisionObstacleEvent();
+    }
+
     /// <summary>
     /// 攻击速度
     /// </summary>

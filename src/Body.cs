@@ -374,7 +374,7 @@ public class Body : MonoBehaviour, ILimit {
         }
         //伤害减免
         if (role.property.injuryFree.value != 0) {
-            hurtData.attack = hurtData.attack.M(role.property.injuryFree.value);
+            hurtData.attack = hurtData.attack.M(1 - role.property.injuryFree.value);
         }
         if (hurtData.attack == 0) {
             Debug.Log(1);

@@ -95,6 +95,7 @@ public class Skill_C020002 : Skill
         {
             // A 9999 duration keeps the stack in place for the rest of practically any fight.
             buff = new Buff(this, 9999);
+            buff.id = uniqueID + "_" + id;
             buff.SetProperty("sufferAttack", K("AttackRate").value);
             data.sufferBody.buffController.AddBuff(buff);
         }
@@ -105,6 +106,7 @@ public class Skill_C020002 : Skill
             float attack = buff.GetProperty("sufferAttack");
             data.sufferBody.buffController.RemoveBuff(buff);
             buff = new Buff(this, 9999);
+            buff.id = uniqueID + "_" + id;
             buff.SetProperty("sufferAttack", attack + K("AttackRate").value);
             data.sufferBody.buffController.AddBuff(buff);
         }

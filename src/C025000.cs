@@ -132,7 +132,7 @@ public class Skill_C025002 : Skill_C025000
     /// </summary>
     protected override void UpdateBuff(BuffController buffController)
     {
-        List<Body> list = MissionManager.GetBattlePet();
+        List<Pet> list = MissionManager.GetBattlePet();
         int count = list.Count;
         haloBuff = new Buff(this, delTime);
         haloBuff.SetProperty("maxHP", K("hp").value * count, true);

@@ -28,7 +28,7 @@ public class EquipTips : MonoBehaviour
     public void SetEquipTips(Equip e)
     {
         nameText.text = e.name;
-        nameText.color = e.grade.GetEquipColor();
+        nameText.color = EquipUtils.GetEquipColor(e.grade);
         notesText.text = e.explain;
 
         Equip old = null;

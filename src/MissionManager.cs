@@ -1217,7 +1217,7 @@ public class MissionManager : MonoSingleton<MissionManager>
     public void Phase_SkillSpoilsPool(string pool)
     {
         phase = PhaseType.SkillSpoilsPool;
-        // The given pool is added to the existing one without clearing it first.
+        // The given pool is a saved pool code; it replaces the current pool.
         Singleton<PlayerManager>.Instance.AddPoolSkill(pool);
         onPhaseSkillSpoilsPool.Invoke("");
     }

@@ -602,7 +602,7 @@ public class Skill_A10201 : Skill
             // Count is read on every pass, so it follows the current level.
             for (int i = 0; i < K("Count").value; i++)
             {
-                string id = PetManager.GetRandomPet();
+                string id = PetManager.GetRandomPet(1);
                 Singleton<PlayerManager>.Instance.AddPet(id, 1);
             }
         });

@@ -18,12 +18,13 @@ public class Skill_C001201 : Skill
     }
     protected override void OnAttackHit(HurtData data)
     {
-        // Checks the owner-based id, but the buff made below is never given that id.
+        // The owner-based id keeps one such buff per body at a time.
         if (!data.sufferBody.buffController.HasBuff(uniqueID + "_" + id))
         {
             // "time" is never set in this class, so the duration depends on what its value
             // defaults to.
             Buff buff = new Buff(this, K("time").value);
+            buff.id = uniqueID + "_" + id;
             buff.SetProperty("physicalResistance", K("physicalResistance").value, false);
             buff.SetProperty("fireResistance", K("fireResistance").value, false);
             buff.SetProperty("iceResistance", K("iceResistance").value, false);

@@ -1,4 +1,3 @@
-using Assets.Scripts.Body;
 using Assets.Scripts.Manager.Skill;
 using Assets.Scripts.Manager.Skill.Buffs;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.Body;
 using Assets.Scripts.Entity.EquipmentItem.Re;
 using Assets.Scripts.Manager.Skill;
 
@@ -22,7 +21,7 @@ public class Skill_F100003 : Skill
         {
             // Kills the role with damage equal to its max HP, then hits every living enemy for
             // attack times 100%.
-            role.mainBody.Hurt(role.mainBody.hpMax);
+            role.mainBody.Hurt(role.mainBody.hpMax, 0, 0, null, null, null);
 
             CreateEffect(Effect.MapBoomFire, role.mainBody.effectPoint, .5f).transform.localScale = new UnityEngine.Vector3(30, 30, 30);
 

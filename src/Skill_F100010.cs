@@ -1,4 +1,3 @@
-using Assets.Scripts.Body;
 using Assets.Scripts.Manager.Skill;
 
 [SkillInfo(SkillPartType.Fight, "F100", "F100010", 1)]

@@ -22,7 +22,7 @@ public class Skill_F100025 : Skill
         // value.
         if (MissionManager.Instance.sceneType == MissionSceneType.Common)
         {
-            (role.attackController as ShootBulletController).ShootRayHandle(Singleton<PlayerManager>.Instance.player.mainBody.effectPoint + new Vector3(UnityEngine.Random.Range(-50, 50), 230f, 0), velocity: 600f);
+            (role.attackController as ShootBulletController).ShootRayHandle(Singleton<PlayerManager>.Instance.player.mainBody.effectPoint + new Vector3(UnityEngine.Random.Range(-50, 50), 230f, 0), speed: 600f);
             // The cooldown is rolled again after every shot, so monsters that share this skill
             // drift out of step.
             K(K_Cooldown).baseValue = UnityEngine.Random.Range(10, 15);

@@ -21,6 +21,7 @@ public class Skill_L40016 : Skill
         role.mainBody.buffController.RemoveBuff(id);
         // A duration of 9999 keeps the buff on for the whole battle in practice.
         Buff temp = new Buff(role, 9999);
+        temp.id = id;
         // At level 1, the third death gives 0.2 × 3 = 0.6 attack.
         temp.SetAttack(K("attack").value * count);
         role.mainBody.buffController.AddBuff(temp);

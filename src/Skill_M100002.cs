@@ -21,7 +21,7 @@ public class Skill_M100002 : Skill
     {
         // The role is hurt for its full hpMax and marked dead before the blast damage, so it dies
         // even if the blast would affect it.
-        role.mainBody.Hurt(role.mainBody.hpMax);
+        role.mainBody.Hurt(role.mainBody.hpMax, 0, 0, null, null, null);
         role.mainBody.Dead();
         // The effect is placed at effectPoint and scaled up 30 times.
         CreateEffect(Effect.MapBoomFire, role.mainBody.effectPoint, 0.5f).transform.localScale = new Vector3(30f, 30f, 30f);

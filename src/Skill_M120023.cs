@@ -15,7 +15,7 @@ public class Skill_M120023 : Skill
     /// The killing blow is cancelled. Body1 turns invincible, the boss moves to the origin over 3
     /// seconds, then swaps to Body2 and gains the phase-two skills.
     /// </summary>
-    protected override void OnDyingSelf(Assets.Scripts.Body.HurtData data)
+    protected override void OnDyingSelf(HurtData data)
     {
         role.transform.Find("Body1").GetComponent<Body>().AddLimit(RoleLimitType.Invincibility);
 

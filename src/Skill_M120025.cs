@@ -15,7 +15,7 @@ public class Skill_M120025 : Skill
     /// The killing blow is cancelled. Body2 turns invincible, the boss moves to the origin over 3
     /// seconds, then swaps to Body3 and gains the phase-three skills.
     /// </summary>
-    protected override void OnDyingSelf(Assets.Scripts.Body.HurtData data)
+    protected override void OnDyingSelf(HurtData data)
     {
         role.transform.Find("Body2").GetComponent<Body>().AddLimit(RoleLimitType.Invincibility);
 

@@ -20,7 +20,7 @@ public class Skill_M200001 : Skill
         // Shots fire only in Common scenes. Outside them the cooldown is not rolled again.
         if (MissionManager.Instance.sceneType == MissionSceneType.Common)
         {
-            (role.attackController as ShootBulletController).ShootRayHandle(Singleton<PlayerManager>.Instance.player.mainBody.effectPoint + new Vector3(UnityEngine.Random.Range(-50, 50), 230f, 0), velocity: 600f);
+            (role.attackController as ShootBulletController).ShootRayHandle(Singleton<PlayerManager>.Instance.player.mainBody.effectPoint + new Vector3(UnityEngine.Random.Range(-50, 50), 230f, 0), speed: 600f);
             // The cooldown is rolled again after each shot, giving 10 to 14 seconds.
             K(K_Cooldown).baseValue = UnityEngine.Random.Range(10, 15);
         }

@@ -31,6 +31,7 @@ public class Skill_P19204 : Skill
 		if (buff == null)
 		{
 			buff = new Buff(this, 9999f);
+			buff.id = uniqueID + "_" + id;
 			buff.SetProperty("sufferAttack", this.K("AttackRate").value, false);
 			data.sufferBody.buffController.AddBuff(buff);
 			return;
@@ -40,6 +41,7 @@ public class Skill_P19204 : Skill
 		float property = buff.GetProperty("sufferAttack", false);
 		data.sufferBody.buffController.RemoveBuff(buff);
 		buff = new Buff(this, 9999f);
+		buff.id = uniqueID + "_" + id;
 		buff.SetProperty("sufferAttack", property + this.K("AttackRate").value, false);
 		data.sufferBody.buffController.AddBuff(buff);
 	}

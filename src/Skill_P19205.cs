@@ -29,8 +29,8 @@ public class Skill_P19205 : Skill
         get
         {
             return $"攻击造成{SN(K("DurationTimeBuff").value)}秒{Buff.E(BuffEffectType.Frost)}，" +
-                $"每次碰撞{SN(K("K_BallHitPR").value.P())}分裂出，{SN(K("SpliteTriggerCount").value)}个小球，" +
-                $"结束时{SN(K("K_BallDeadPR").value.P())}分裂出，{SN(K("SpliteDeadCount").value)}个小球，" +
+                $"每次碰撞{SN(K(K_AttackHitPR).value.P())}分裂出，{SN(K("SpliteTriggerCount").value)}个小球，" +
+                $"结束时{SN(K(K_BallDeadPR).value.P())}分裂出，{SN(K("SpliteDeadCount").value)}个小球，" +
                 $"造成{SN(K("SmallBallAttackAdd").value.P())}的{hurtElement.E}伤害";
         }
     }

@@ -29,6 +29,7 @@ public class Skill_S1001001 : Skill
 			if(!role.buffController.HasBuff(id))
 			{
 				Buff buff = new Buff(this, 1);
+				buff.id = id;
 				buff.SetProperty("physicalAttack", K("physicalAttack").value);
 				role.buffController.AddBuff(buff);
 			}

@@ -29,6 +29,7 @@ public class Skill_S1001005 : Skill
 			{
 				// Long duration; the buff is ended by removal in the else branch, not by expiry.
 				Buff buff = new Buff(this, 9999);
+				buff.id = id;
 				buff.SetProperty("criticalChance", K("criticalChance").value);
 				role.buffController.AddBuff(buff);
 			}

@@ -28,6 +28,7 @@ public class Skill_S1001007 : Skill
 			if(!role.buffController.HasBuff(id))
 			{
 				Buff buff = new Buff(this, 1);
+				buff.id = id;
 				buff.SetProperty("iceAttack", K("iceAttack").value);
 				role.buffController.AddBuff(buff);
 			}

@@ -58,7 +58,7 @@ public class Skill_S2000209 : Skill
         if (hurtHP > 0)
         {
             BigInteger hp = hurtHP.M(0.3f);
-            role.mainBody.Hurt(hp, 0, 0);
+            role.mainBody.Hurt(hp, 0, 0, null, null, null);
             hurtHP -= hp;
             // Clamps at zero in case rounding overshoots the pool.
             if (hurtHP < 0) hurtHP = 0;

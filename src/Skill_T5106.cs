@@ -29,6 +29,7 @@ public class Skill_T5106 : EquipSkill
         if (!role.buffController.HasBuff(id))
         {
             Buff buff = new Buff(this, K("time").value);
+            buff.id = id;
             // Bonus scales with current defense, e.g. 100 defense times 0.02 gives 2.
             buff.SetProperty("attack", player.property.defense.value * K("attack").value, true);
             role.buffController.AddBuff(buff);

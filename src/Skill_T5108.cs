@@ -40,6 +40,7 @@ public class Skill_T5108 : EquipSkill
         if (!role.buffController.HasBuff(id))
         {
             Buff buff = new Buff(this, K("time").value);
+            buff.id = id;
             buff.SetProperty("attack", count * K("attack").value, true);
             role.buffController.AddBuff(buff);
         }

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a skill the player uses actively.
+/// </summary>
+public interface IActiveSkill
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks what takes RoleLimitType limits (Role, Body: AddLimit, HasLimit, RemoveLimit).
+/// </summary>
+public interface ILimit
+{
+}

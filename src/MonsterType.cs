@@ -1,0 +1,7 @@
+public enum MonsterType
+{
+    COMMON,
+    RARE,
+    ELITE,
+    BOSS
+}

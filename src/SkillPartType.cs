@@ -1,0 +1,5 @@
+public enum SkillPartType
+{
+    Fight,
+    Boss
+}

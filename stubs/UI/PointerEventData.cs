@@ -1,0 +1,20 @@
+// Stand-in for Unity's UnityEngine.EventSystems event data: the engine is not rebuilt; the host builds one to call a pointer handler.
+namespace UnityEngine.EventSystems
+{
+    public class BaseEventData
+    {
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton
+        {
+            Left,
+            Right,
+            Middle
+        }
+
+        public Vector2 position;
+        public InputButton button;
+    }
+}
