@@ -262,7 +262,7 @@ public class RecoveryBuffEffect : BuffEffect
 
 /// <summary>
 /// 护盾: a shield under the buff's id on the suffering body. The buff ends once the shield is
-/// broken, and an unbroken shield is dropped when the buff ends.
+/// broken, and an unbroken shield is emptied when the buff ends (the body drops it next frame).
 /// </summary>
 public class ShieldBuffEffect : BuffEffect
 {
@@ -277,7 +277,9 @@ public class ShieldBuffEffect : BuffEffect
     protected override void OnStop()
     {
         var data = body.GetShieldData(buff.id);
-        if (data != null) data.time = 0;
+        if (data == null) return;
+        data.shield = 0;
+        data.time = 0;
     }
 }
 

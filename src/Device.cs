@@ -19,8 +19,9 @@ public class Device
     /// </summary>
     public Dictionary<string, int> skillPropertyDictionary = new Dictionary<string, int>();
 
-    // Skills that got levels from this item, with the amount, so Undress removes exactly that.
-    Dictionary<Skill, int> m_SkillLevelList = new Dictionary<Skill, int>();
+    // Whether the skill level bonuses are on role's model now, so they are added and taken back
+    // in pairs.
+    bool m_SkillDress;
 
     public Device()
     {
@@ -50,25 +51,17 @@ public class Device
     }
 
     /// <summary>
-    /// add true gives the extra levels to the role's skills that don't have them yet (so it can be
-    /// called again after new skills come); false takes every given level back.
+    /// add true puts the extra levels on role's model (BaseRoleModel.skillExtra, by skill id),
+    /// false takes them back; either way the role's skills with those ids are recomputed, so a
+    /// second true only refreshes them (e.g. after the role learned a new skill).
     /// </summary>
     public void RefreshSkillHandle(bool add)
     {
-        if (!add)
-        {
-            foreach (var item in m_SkillLevelList) item.Key.levelOriginal -= item.Value;
-            m_SkillLevelList.Clear();
-            return;
-        }
         foreach (var item in skillPropertyDictionary)
         {
-            foreach (Skill skill in role.GetSkill(item.Key))
-            {
-                if (m_SkillLevelList.ContainsKey(skill)) continue;
-                skill.levelOriginal += item.Value;
-                m_SkillLevelList.Add(skill, item.Value);
-            }
+            if (add != m_SkillDress) role.model.SetSkillExtra(item.Key, add ? item.Value : -item.Value);
+            foreach (Skill skill in role.GetSkill(item.Key)) skill.UpdateLevel();
         }
+        m_SkillDress = add;
     }
 }

@@ -80,11 +80,10 @@ public class Equip : Device
     }
 
     /// <summary>
-    /// Re-applies the skill level bonuses, e.g. after the role learned a new talent.
+    /// Recomputes the skills that get levels from this item, e.g. after the role learned a talent.
     /// </summary>
     public void UpdateSkillProperty()
     {
-        RefreshSkillHandle(false);
         RefreshSkillHandle(true);
     }
 

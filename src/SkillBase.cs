@@ -281,26 +281,21 @@ public class Skill : SkillModel
     }
 
     /// <summary>
-    /// Sets K(key) and adds its value to K(key) of the held skills with that id (or root id), in
-    /// the controller chosen by UpdateSkillChange or else this skill's own.
+    /// Sets K(key) and adds its value to K(key) of every skill with that id the role holds (or,
+    /// without a role, this skill's controller holds).
     /// </summary>
     public void SetSkillProperty(string skillId, string key, float v, bool rate = false)
     {
         K(key).baseValue = v;
         if (skillController == null) return;
-        SkillController c = m_ChangeController ?? skillController;
-        foreach (Skill s in c.skillList)
+        foreach (Skill s in role != null ? role.GetSkill(skillId) : skillController.GetSkills(skillId))
         {
-            if (s != this && (s.id == skillId || s.rootId == skillId))
-            {
-                Apply("skill^" + s.uniqueID + "^" + rate + "^" + key, s, s.K(key), K(key).value, rate);
-            }
+            if (s != this) Apply("skill^" + s.uniqueID + "^" + rate + "^" + key, s, s.K(key), K(key).value, rate);
         }
     }
 
     /// <summary>
-    /// SetSkillProperty works on the skills of c from now on, and is applied again whenever c's
-    /// skills change.
+    /// SetSkillProperty is applied again whenever the skills of c change.
     /// </summary>
     public void UpdateSkillChange(SkillController c)
     {
@@ -355,6 +350,7 @@ public class Skill : SkillModel
     {
         foreach (Skill unit in unitSkillList)
         {
+            if (unit.skillController != null) unit.RemoveFromController();
             unit.RemoveChange();
             unit.attachSkill = null;
         }
@@ -366,6 +362,7 @@ public class Skill : SkillModel
             unit.attachSkill = this;
             unit.levelOriginal = Mathf.Min(UnityEngine.Random.Range(1, m_levelOriginal + 1), unit.maxLevel);
             unitSkillList.Add(unit);
+            if (skillController != null) unit.AddToController(skillController);
         }
         UpdateLevel();
     }
@@ -392,8 +389,22 @@ public class Skill : SkillModel
             m_Enabled = value;
             m_Waked = false;
             m_AutoUseTime = 0;
+            foreach (Skill unit in unitSkillList)
+            {
+                unit.enabled = value;
+            }
             if (!value) OnDisable();
         }
+    }
+
+    /// <summary>
+    /// A hook with a chance key (K_AttackHitPR, ...) is raised on a successful roll; a skill that
+    /// never set the key gets every event.
+    /// </summary>
+    bool PR(string key)
+    {
+        PropertyVO vo;
+        return !m_K.TryGetValue(key, out vo) || vo.value.R();
     }
 
     List<Action> m_Unhook = new List<Action>();
@@ -442,9 +453,9 @@ public class Skill : SkillModel
             if (role.mainBody != null) Hook(role.mainBody.onHurtShield, OnHurtShield);
             if (role.attackController != null)
             {
-                Hook(role.attackController.onAttackBefore, () => { if (K(K_AttackBeforePR).value.R()) OnAttackBefore(); });
-                Hook(role.attackController.onHitAfter, d => { if (K(K_AttackHitPR).value.R()) OnAttackHit(d); });
-                Hook(role.attackController.onBallDead, b => { if (K(K_BallDeadPR).value.R()) OnBallDead(b); });
+                Hook(role.attackController.onAttackBefore, () => { if (PR(K_AttackBeforePR)) OnAttackBefore(); });
+                Hook(role.attackController.onHitAfter, d => { if (PR(K_AttackHitPR)) OnAttackHit(d); });
+                Hook(role.attackController.onBallDead, b => { if (PR(K_BallDeadPR)) OnBallDead(b); });
             }
             // onUse of the buff owner's controller: this role gave a buff.
             if (role.buffController != null) Hook(role.buffController.onUse, b =>
@@ -457,33 +468,35 @@ public class Skill : SkillModel
             });
             if (role.equipController != null) Hook(role.equipController.onDress, OnDressEquip);
         }
-        if (mission != null)
+        Hook(mission.onMonsterDead, d => { if (PR(K_MonsterDeadPR)) OnMonsterDead(d); });
+        Hook(mission.onPetHurt, OnHurtPet);
+        Hook(mission.onPetDying, OnDyingPet);
+        Hook(mission.onSceneStart, OnSceneStart);
+        // Effects removed from monsters and burns of this role hurting them.
+        Hook(mission.onMonsterAdd, m =>
         {
-            Hook(mission.onMonsterDead, d => { if (K(K_MonsterDeadPR).value.R()) OnMonsterDead(d); });
-            Hook(mission.onPetHurt, OnHurtPet);
-            Hook(mission.onPetDying, OnDyingPet);
-            Hook(mission.onSceneStart, OnSceneStart);
-            // Effects removed from monsters and burns of this role hurting them.
-            Hook(mission.onMonsterAdd, m =>
+            Hook(m.buffController.onRemoveEffect, (t, bc) =>
             {
-                Hook(m.buffController.onRemoveEffect, (t, bc) =>
-                {
-                    if (t == BuffEffectType.Froze) OnRemoveBuffFrozen(bc);
-                    if (t == BuffEffectType.Burning) OnRemoveBuffBurning(bc);
-                    if (t == BuffEffectType.Frost) OnRemoveBuffFrost(bc);
-                    if (t == BuffEffectType.Palsy) OnRemoveBuffPalsy(bc);
-                    if (t == BuffEffectType.Stun) OnRemoveBuffStun(bc);
-                });
-                Hook(m.buffController.onHurt, (b, count) =>
-                {
-                    if (b.ownRole == role && b.HasEffect(Buff.T(BuffEffectType.Burning))) OnBurnBuffHurt(b, count);
-                });
+                if (t == BuffEffectType.Froze) OnRemoveBuffFrozen(bc);
+                if (t == BuffEffectType.Burning) OnRemoveBuffBurning(bc);
+                if (t == BuffEffectType.Frost) OnRemoveBuffFrost(bc);
+                if (t == BuffEffectType.Palsy) OnRemoveBuffPalsy(bc);
+                if (t == BuffEffectType.Stun) OnRemoveBuffStun(bc);
             });
-        }
+            Hook(m.buffController.onHurt, (b, count) =>
+            {
+                if (b.ownRole == role && b.HasEffect(Buff.T(BuffEffectType.Burning))) OnBurnBuffHurt(b, count);
+            });
+        });
         PlayerManager pm = Singleton<PlayerManager>.Instance;
         Hook(pm.onUpdateArtifactSkill, OnSkillArtifactUpdate);
         Hook(pm.onUpdateArrowSkill, v => OnPlayerArrowLeveUp());
         Init();
+        // Unit skills act with the host's role and get its events too.
+        foreach (Skill unit in unitSkillList)
+        {
+            unit.AddToController(c);
+        }
     }
 
     /// <summary>
@@ -491,6 +504,10 @@ public class Skill : SkillModel
     /// </summary>
     public void RemoveFromController()
     {
+        foreach (Skill unit in unitSkillList)
+        {
+            unit.RemoveFromController();
+        }
         enabled = false;
         Destroy();
         skillController = null;

@@ -26,7 +26,7 @@ namespace UnityEngine
         // Raised each frame after LateUpdate (DOTween moves its tweens here).
         public static event Action Updating;
 
-        // One frame: pending Starts, FixedUpdate steps, Update, due Invokes and coroutines, LateUpdate,
+        // One frame: pending Starts, FixedUpdate steps (each followed by the physics step), Update, due Invokes and coroutines, LateUpdate,
         // the Updating event, then the Destroy calls that are due.
         public static void RunFrame(float deltaTime)
         {
@@ -46,6 +46,7 @@ namespace UnityEngine
                 Time.deltaTime = Time.fixedDeltaTime;
                 foreach (MonoBehaviour m in behaviours.ToArray())
                     if (Runs(m)) Send(m, "FixedUpdate");
+                Physics2D.Step(Time.fixedDeltaTime);
             }
             Time.time = frameTime;
             Time.deltaTime = scaled;
@@ -61,7 +62,8 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        // Destroys every live object (OnDisable/OnDestroy run) and clears the engine state and the clock.
+        // Destroys every live object (OnDisable/OnDestroy run) and clears the engine state and the clock;
+        // assets (prefab templates) stay.
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray())
@@ -77,6 +79,7 @@ namespace UnityEngine
             invokes.Clear();
             coroutines.Clear();
             destroyQueue.Clear();
+            Physics2D.Reset();
             Time.Reset();
             Input.Reset();
         }
@@ -102,10 +105,10 @@ namespace UnityEngine
         }
 
         // Awake on first activation, OnEnable/OnDisable when the behaviour starts or stops being enabled and
-        // active in the hierarchy; deactivation stops its coroutines.
+        // active in the hierarchy; deactivation stops its coroutines. Assets get no message.
         internal static void Refresh(MonoBehaviour m)
         {
-            if (m.destroyed) return;
+            if (m.destroyed || m.go.isAsset) return;
             bool active = m.go.activeInHierarchy;
             if (active && !m.awoken)
             {

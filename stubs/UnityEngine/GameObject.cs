@@ -20,12 +20,19 @@ namespace UnityEngine
         {
             foreach (Type t in components) AddComponent(t);
         }
-        public GameObject(string name)
+        public GameObject(string name) : this(name, false) { }
+
+        // An asset (a prefab template read from a file, or a placeholder) is not in the scene: no lifecycle
+        // message, no physics, not found by FindObjectOfType, kept by EngineLoop.Reset. Instantiate makes
+        // live copies of it.
+        internal readonly bool isAsset;
+        internal GameObject(string name, bool asset)
         {
+            isAsset = asset;
             this.name = name;
             // Every object's transform is a RectTransform, so GetComponent<RectTransform>() finds it.
             m_Transform = (RectTransform)AddComponentRaw(typeof(RectTransform));
-            EngineLoop.objects.Add(this);
+            if (!asset) EngineLoop.objects.Add(this);
         }
 
         public Transform transform { get { return m_Transform; } }
@@ -61,7 +68,7 @@ namespace UnityEngine
             finally { Component.constructing = previous; }
             c.go = this;
             components.Add(c);
-            if (c is MonoBehaviour m) EngineLoop.behaviours.Add(m);
+            if (c is MonoBehaviour m && !isAsset) EngineLoop.behaviours.Add(m);
             return c;
         }
 
