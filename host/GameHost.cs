@@ -254,9 +254,11 @@ public class GameHost
     {
         string line = (type == LogType.Log ? "[log] " : "[" + type.ToString().ToLowerInvariant() + "] ") + text;
         if (type == LogType.Exception) exceptions.Add(text + "\n" + stack);
-        if (line == lastLog) { repeats++; return; }
+        // The same line from the same place (the first stack line) is counted, not printed again.
+        string key = line + stack.Split('\n')[0];
+        if (key == lastLog) { repeats++; return; }
         FlushRepeats();
-        lastLog = line;
+        lastLog = key;
         output.WriteLine(line);
         if (type == LogType.Exception)
             foreach (string s in stack.Split('\n').Where(s => s.Trim() != "").Take(8)) output.WriteLine("    " + s.Trim());

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// Shop phase: the shop node (skill or pet shop, both through onPhaseSkillShop) opens ShopPanel
@@ -31,7 +30,7 @@ public class ShopMediator : Mediator
         switch (vo.type)
         {
             case "pet":
-                PetVO pet = JsonUtility.FromJson<PetVO>(vo.code);
+                PetVO pet = PetVO.Parse(vo.code);
                 pm.AddPet(pet.id, pet.level);
                 break;
             case "equip":

@@ -67,6 +67,13 @@ namespace UnityEngine
             catch (TargetInvocationException e) { throw e.InnerException; }
             finally { Component.constructing = previous; }
             c.go = this;
+            // Unity's serializer gives a script's null serialized fields their empty values: "", empty
+            // arrays and lists, new [Serializable] objects and events.
+            if (c is MonoBehaviour)
+                foreach (FieldInfo f in SerializedFields.Fields(type))
+                    if (f.GetValue(c) == null && !typeof(Object).IsAssignableFrom(f.FieldType))
+                        f.SetValue(c, f.FieldType == typeof(string) ? "" : f.FieldType.IsArray
+                            ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : SerializedFields.New(f.FieldType));
             components.Add(c);
             if (c is MonoBehaviour m && !isAsset) EngineLoop.behaviours.Add(m);
             return c;
