@@ -102,7 +102,18 @@ public class Skill : SkillModel
         get { return m_levelOriginal; }
         set { m_levelOriginal = value; UpdateLevel(); }
     }
-    public virtual int level { get { return m_levelOriginal; } }
+    /// <summary>
+    /// The own level plus the extra levels that equipment and runes put on the role's model.
+    /// </summary>
+    public virtual int level
+    {
+        get
+        {
+            int extra = 0;
+            if (role != null && role.model != null) role.model.skillExtra.TryGetValue(id ?? "", out extra);
+            return m_levelOriginal + extra;
+        }
+    }
     public bool isLevelMax { get { return m_levelOriginal >= maxLevel; } }
 
     public BigInteger exp;
