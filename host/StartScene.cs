@@ -26,7 +26,7 @@ public static class StartScene
         var roots = new List<GameObject>();
 
         // SceneManager: the stage (mission scenes go to Scene/Stage), the player with its main body,
-        // and the level tables.
+        // the loading box with its caption, and the level tables.
         GameObject root = Root("SceneManager", roots);
         SceneManager scene = root.AddComponent<SceneManager>();
         GameObject field = Child(root, "Scene");
@@ -39,6 +39,8 @@ public static class StartScene
         body.AddComponent<Body>().main = true;
         body.AddComponent<BoxCollider2D>();
         scene.player = hero.AddComponent<Player>();
+        scene.loadBox = Child(root, "loadBox");
+        scene.loadText = Child(scene.loadBox, "loadText").AddComponent<UnityEngine.UI.Text>();
         scene.playerDataCode = Resources.Load<TextAsset>("Config/PlayerData");
         scene.petDataCode = Resources.Load<TextAsset>("Config/PetData");
         SceneFiller.Fill(root, Skip);
