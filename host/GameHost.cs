@@ -112,7 +112,11 @@ public class GameHost
                     break;
                 case "press": case "toggle": case "slider": case "input": case "dropdown":
                     if (path == null || command != "press" && command != "toggle" && value == null) throw new FormatException();
-                    if (!Act(command, path, value)) return true;
+                    Action act = Widget(command, path, value);
+                    if (act == null) return true;
+                    // As Unity's event system does, an exception from the game's handlers is logged.
+                    try { act(); }
+                    catch (Exception e) { Debug.LogException(e); }
                     RunFrames(1);
                     break;
                 default:
@@ -129,49 +133,55 @@ public class GameHost
         return true;
     }
 
-    bool Act(string command, string path, string value)
+    /// <summary>
+    /// What the command does to the widget at the path, or null (said why) when it can't.
+    /// </summary>
+    Action Widget(string command, string path, string value)
     {
         GameObject go = Find(path);
-        if (go == null) { output.WriteLine($"No object at '{path}'."); return false; }
-        if (!go.activeInHierarchy) { output.WriteLine($"'{PathOf(go)}' is not shown."); return false; }
+        if (go == null) { output.WriteLine($"No object at '{path}'."); return null; }
+        if (!go.activeInHierarchy) { output.WriteLine($"'{PathOf(go)}' is not shown."); return null; }
         Selectable widget = command == "press" ? (Selectable)go.GetComponent<Button>() ?? go.GetComponent<Toggle>()
             : command == "toggle" ? go.GetComponent<Toggle>() : command == "slider" ? go.GetComponent<Slider>()
             : command == "input" ? go.GetComponent<InputField>() : (Selectable)go.GetComponent<Dropdown>();
         if (widget == null && command == "press" && go.GetComponents<IPointerClickHandler>().Length > 0)
-        {
-            var data = new PointerEventData();
-            foreach (var h in go.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
-            foreach (var h in go.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
-            foreach (var h in go.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
-            return true;
-        }
-        if (widget == null) { output.WriteLine($"'{PathOf(go)}' has no {(command == "press" ? "button" : command == "input" ? "input field" : command)}."); return false; }
-        if (!widget.IsActive() || !widget.IsInteractable()) { output.WriteLine($"'{PathOf(go)}' is not enabled."); return false; }
+            return () =>
+            {
+                var data = new PointerEventData();
+                foreach (var h in go.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
+                foreach (var h in go.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
+                foreach (var h in go.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
+            };
+        if (widget == null) { output.WriteLine($"'{PathOf(go)}' has no {(command == "press" ? "button" : command == "input" ? "input field" : command)}."); return null; }
+        if (!widget.IsActive() || !widget.IsInteractable()) { output.WriteLine($"'{PathOf(go)}' is not enabled."); return null; }
         switch (widget)
         {
-            case Button b: b.Press(); break;
-            case Toggle t when value == null: t.Press(); break;
+            case Button b: return b.Press;
+            case Toggle t when value == null: return t.Press;
             case Toggle t:
                 string v = value.ToLowerInvariant();
                 if (v != "on" && v != "off" && v != "true" && v != "false") throw new FormatException();
-                t.isOn = v == "on" || v == "true";
-                break;
-            case Slider s: s.value = float.Parse(value, CultureInfo.InvariantCulture); break;
-            case InputField i: i.text = value; break;
-            case Dropdown d: d.value = int.Parse(value, CultureInfo.InvariantCulture); break;
+                return () => t.isOn = v == "on" || v == "true";
+            case Slider s:
+                float f = float.Parse(value, CultureInfo.InvariantCulture);
+                return () => s.value = f;
+            case InputField i: return () => i.text = value;
+            default:
+                int n = int.Parse(value, CultureInfo.InvariantCulture);
+                return () => ((Dropdown)widget).value = n;
         }
-        return true;
     }
 
     /// <summary>
-    /// The panels shown: the active children of the UI.
+    /// The panels shown: the active children of the UI (the guide holder only while a guide is).
     /// </summary>
     public IEnumerable<GameObject> OpenPanels()
     {
         for (int i = 0; i < ui.transform.childCount; i++)
         {
-            GameObject go = ui.transform.GetChild(i).gameObject;
-            if (go.activeInHierarchy) yield return go;
+            Transform t = ui.transform.GetChild(i);
+            if (t.gameObject.activeInHierarchy && (t.GetComponent<GuidePanel>() == null || Enumerable.Range(0, t.childCount).Any(c => t.GetChild(c).gameObject.activeSelf)))
+                yield return t.gameObject;
         }
     }
 

@@ -1,7 +1,4 @@
-using System;
-using System.IO;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -10,33 +7,18 @@ using Xunit;
 public class HostStartTests
 {
     [Fact]
-    public void StartReachesTheMainPanel()
+    public void StartReachesTheMainPanel() { Isolated.Run(StartReachesTheMainPanelBody); }
+
+    static void StartReachesTheMainPanelBody()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "host-test-" + Guid.NewGuid().ToString("N"));
-        EngineLoop.Reset();
-        GameHost.UseSaveDir(dir);
-        var output = new StringWriter();
-        var host = new GameHost(output);
-        try
-        {
-            Assert.True(host.Start(), output.ToString());
-            Assert.Contains("MainPanel", host.OpenPanels().Select(p => p.name));
-
-            output.GetStringBuilder().Clear();
-            Assert.True(host.Execute("show"));
-            string screen = output.ToString();
-            Assert.Contains("[MainPanel]", screen);
-            Assert.Matches(@"text +MainPanel/levelText: 最高到达\d+层", screen);
-            Assert.Contains("button   MainPanel/intoBtn", screen);
-            Assert.Contains("text     MainPanel/intoText: 开始", screen);
-            Assert.True(host.exceptions.Count == 0, string.Join("\n", host.exceptions));
-
-            Assert.True(host.Execute("no-such-command"));
-            Assert.False(host.Execute("quit"));
-        }
-        finally
-        {
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-        }
+        var play = new Play();
+        Assert.Contains("MainPanel", play.host.OpenPanels().Select(p => p.name));
+        string screen = play.Do("show");
+        Assert.Contains("[MainPanel]", screen);
+        Assert.Matches(@"text +MainPanel/levelText: 最高到达\d+层", screen);
+        Assert.Contains("button   MainPanel/intoBtn", screen);
+        Assert.Contains("text     MainPanel/intoText: 开始", screen);
+        play.Do("no-such-command");
+        Assert.False(play.host.Execute("quit"));
     }
 }
