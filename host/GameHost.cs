@@ -22,6 +22,8 @@ public class GameHost
         "  slider PATH VALUE     set a slider\n" +
         "  input PATH TEXT       set an input field's text\n" +
         "  dropdown PATH INDEX   choose a dropdown option\n" +
+        "  drag PATH TO          drag the object (mouse button held) onto the object at TO and let go\n" +
+        "  swipe DX              hold the mouse button on the field and move it DX pixels sideways (drags the hero)\n" +
         "  key KEY               press and release a key (D, P, S, Alpha1 or 1, Space, ...)\n" +
         "  wait [SECONDS]        let game time run on (default 1)\n" +
         "  help                  this list\n" +
@@ -110,6 +112,18 @@ public class GameHost
                     Input.PressKey(key);
                     RunFrames(1);
                     break;
+                case "swipe":
+                    if (path == null) throw new FormatException();
+                    Swipe(float.Parse(path, CultureInfo.InvariantCulture));
+                    break;
+                case "drag":
+                    if (value == null) throw new FormatException();
+                    GameObject from = Find(path), to = Find(value);
+                    if (from == null || to == null) { output.WriteLine($"No object at '{(from == null ? path : value)}'."); return true; }
+                    if (!from.activeInHierarchy || !to.activeInHierarchy) { output.WriteLine($"'{PathOf(from.activeInHierarchy ? to : from)}' is not shown."); return true; }
+                    try { Drag(from, to); }
+                    catch (Exception e) { Debug.LogException(e); }
+                    break;
                 case "press": case "toggle": case "slider": case "input": case "dropdown":
                     if (path == null || command != "press" && command != "toggle" && value == null) throw new FormatException();
                     Action act = Widget(command, path, value);
@@ -131,6 +145,45 @@ public class GameHost
         }
         output.WriteLine("Open: " + string.Join(", ", OpenPanels().Select(p => p.name)));
         return true;
+    }
+
+    /// <summary>
+    /// As Unity's event system sends a drag: pointer down on the object with the mouse button held,
+    /// the pointer leaves it and enters the target, then the button is let go (pointer up goes to the
+    /// pressed object; no click, as the pointer left it). A frame runs after each step.
+    /// </summary>
+    void Drag(GameObject from, GameObject to)
+    {
+        var data = new PointerEventData();
+        Input.SetMouseButton(0, true);
+        foreach (var h in from.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
+        RunFrames(1);
+        foreach (var h in from.GetComponents<IPointerExitHandler>()) h.OnPointerExit(data);
+        foreach (var h in to.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(data);
+        RunFrames(1);
+        Input.SetMouseButton(0, false);
+        foreach (var h in from.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
+        RunFrames(1);
+    }
+
+    /// <summary>
+    /// A finger held on the field and moved sideways (PlayerMoveController follows the mouse's x
+    /// while the button is down), in steps of at most 100 pixels a frame, then lifted.
+    /// </summary>
+    void Swipe(float dx)
+    {
+        var at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        Input.SetMousePosition(at);
+        Input.SetMouseButton(0, true);
+        RunFrames(1);
+        int steps = Mathf.CeilToInt(Mathf.Abs(dx) / 100f);
+        for (int i = 1; i <= steps; i++)
+        {
+            Input.SetMousePosition(at + new Vector3(dx * i / steps, 0f, 0f));
+            RunFrames(1);
+        }
+        Input.SetMouseButton(0, false);
+        RunFrames(1);
     }
 
     /// <summary>
@@ -229,7 +282,14 @@ public class GameHost
             if (!Same(start.name, parts[0])) continue;
             Transform t = start.transform;
             for (int i = 1; i < parts.Length && t != null; i++)
-                t = Enumerable.Range(0, t.childCount).Select(t.GetChild).OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault(c => Same(c.name, parts[i]));
+            {
+                // NAME#K: the K-th child of that name (as show writes the second and later ones).
+                int hash = parts[i].LastIndexOf('#'), k = 1;
+                string name = hash > 0 && int.TryParse(parts[i].Substring(hash + 1), out k) ? parts[i].Substring(0, hash) : parts[i];
+                Transform[] same = Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => Same(c.name, name)).ToArray();
+                t = hash > 0 && name != parts[i] ? (k >= 1 && k <= same.Length ? same[k - 1] : null)
+                    : same.OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault();
+            }
             if (t == null) continue;
             if (t.gameObject.activeInHierarchy) return t.gameObject;
             hidden = hidden ?? t.gameObject;
@@ -255,9 +315,20 @@ public class GameHost
     /// </summary>
     string PathOf(GameObject go)
     {
-        string p = go.name;
-        for (Transform t = go.transform.parent; t != null && t != ui.transform; t = t.parent) p = t.name + "/" + p;
+        string p = Numbered(go.transform);
+        for (Transform t = go.transform.parent; t != null && t != ui.transform; t = t.parent) p = Numbered(t) + "/" + p;
         return p;
+    }
+
+    /// <summary>
+    /// The name, with #K when it is the K-th (K > 1) of its siblings of that name (list items).
+    /// </summary>
+    static string Numbered(Transform t)
+    {
+        if (t.parent == null) return t.name;
+        int k = 1;
+        for (int i = 0; i < t.parent.childCount && t.parent.GetChild(i) != t; i++) if (t.parent.GetChild(i).name == t.name) k++;
+        return k > 1 ? t.name + "#" + k : t.name;
     }
 
     void OnLog(string text, string stack, LogType type)

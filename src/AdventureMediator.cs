@@ -17,7 +17,8 @@ public class AdventureMediator : Mediator
             mm.Phase_Embattle();
         });
 
-        um.heroPanel.onOpen.AddListener(() =>
+        // The adventure tab's own event: its plane is shown then, so the buttons find their captions.
+        um.heroPanel.onAdventure.AddListener(() =>
         {
             um.heroPanel.adventurePlane.UpdateButtonState(mm.unlockSecretSceneProgress);
         });

@@ -67,6 +67,8 @@ public class BattleSceneController : SceneController
 
     protected override void CreateMonsterHandle(Monster m)
     {
+        // A wave's monster comes out at a random point of the range's bottom.
+        RandomBottom(m.transform);
         // A monster that is killed off without dying (not counted) leaves the list through this.
         m.onDestroy.AddListener(OnMonsterKillHandle);
         onAddMonster.Invoke(m);

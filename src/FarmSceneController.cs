@@ -14,6 +14,8 @@ public class FarmSceneController : SceneController
 
     protected override void CreateMonsterHandle(Monster m)
     {
+        // A wave's monster comes out at a random point of the range's bottom.
+        RandomBottom(m.transform);
         // A monster that is killed off without dying leaves the list through this.
         m.onDestroy.AddListener(OnMonsterKillHandle);
         onAddMonster.Invoke(m);

@@ -117,9 +117,10 @@ public class HeroMediator : Mediator
         um.heroPanel.propertyPlane.upgradeBtn.onClick.AddListener(()=> {
             pm.PlayerUpgrade();
         });
-        // Set once here and again on every level change through Event_PlayerLevelUp.
+        // Set here and again on every level change (Event_PlayerLevelUp) and gold change.
         um.heroPanel.propertyPlane.needGoldText.text = BigIntegerExtensions.Counting(pm.player.needExp);
         um.heroPanel.propertyPlane.UpdateGold();
+        pm.onGoldChange.AddListener(um.heroPanel.propertyPlane.UpdateGold);
 
         um.heroPanel.propertyPlane.promotionBtn.onClick.AddListener(() => {
             // The gemstone reward grows exponentially with player level from the base and growth

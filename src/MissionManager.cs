@@ -996,8 +996,7 @@ public class MissionManager : MonoSingleton<MissionManager>
     /// </summary>
     public void Phase_New()
     {
-        // A new game goes straight to difficulty selection. Phase_Difficulty does not change
-        // phase, so phase keeps its earlier value.
+        // A new game goes straight to difficulty selection.
         onPhaseNew.Invoke("");
         //直接进入难度选择
         Phase_Difficulty();
@@ -1007,6 +1006,7 @@ public class MissionManager : MonoSingleton<MissionManager>
     /// </summary>
     public void Phase_Difficulty()
     {
+        phase = PhaseType.Difficulty;
         onPhaseDifficulty.Invoke("");
     }
     /// <summary>

@@ -76,7 +76,8 @@ public class MissionMediator : Mediator
 
     void InitPetEvent()
     {
-        // The cost label is refreshed after each upgrade because PlayerUpgrade changes needExp.
+        // The cost label is refreshed after each upgrade because PlayerUpgrade changes needExp; a
+        // level bought in the hero menu or read from the save refreshes it in Event_PlayerLevelUp.
         um.battleUIPanel.levelupNeedText.text = pm.player.needExp.Counting();
         um.battleUIPanel.levelupBtn.onClick.AddListener(() =>
         {
@@ -555,6 +556,7 @@ public class MissionMediator : Mediator
     {
         um.battleUIPanel.scoreText.text = pm.gold.Counting();
         um.battleUIPanel.levelText.text = pm.player.level.ToString();
+        um.battleUIPanel.levelupNeedText.text = pm.player.needExp.Counting();
 
         UpdatePlayerActiveSkill();
     }

@@ -143,11 +143,11 @@ public class PetPropertyBox : BasePetBox
 
     /// <summary>
     /// Clearing the pet makes the next click on the same pet run SetPet again after the panel
-    /// reopens.
+    /// reopens; its details (and lock buttons) are hidden with it, so none stays shown without a pet.
     /// </summary>
     private void OnDisable()
     {
-        currentPet = null;
+        SetPet(null);
     }
 
     private void OnEnable()

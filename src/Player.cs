@@ -96,9 +96,10 @@ public class Player : Role
             {
                 body.Refresh();
             }
-            onLevelChange.Invoke();
-            // Runs after the assignment so it reads the clamped level.
+            // Runs after the assignment so it reads the clamped level, and before the event so
+            // its listeners (the hero's "need gold" text) read the new requirement.
             needExp = model.GetNeedExp(level);
+            onLevelChange.Invoke();
         }
     }
 
@@ -260,6 +261,8 @@ public class Player : Role
         skillController.AddSkill("H100000", 1, -1);
         
         attackController = new ShootBallController(this);
+        // The shot's elements, summed from the card skills by UpdateElement.
+        attackController.hurtElement = new HurtElement();
         moveController = new PlayerMoveController(this);
 
         skillCardController = new SkillController(this);
@@ -269,6 +272,7 @@ public class Player : Role
         skillEyeController = new SkillController(this);
         skillTalentController = new SkillController(this);
         skillArrowController = new SkillController(this);
+        cardController = new CardController(this);
     }
 
 

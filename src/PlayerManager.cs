@@ -75,7 +75,11 @@ public class PlayerManager : Singleton<PlayerManager>
     public PlayerManagerEvent onClearEquip { get; set; } = new PlayerManagerEvent();
 
     public Player player;
-    public bool enabled;
+    /// <summary>
+    /// Whether the player plays: its shots go off by themselves (a secret stage turns them off
+    /// again, for shooting by hand).
+    /// </summary>
+    public bool enabled { get { return player.attackController.autoAttack; } set { player.attackController.autoAttack = value; } }
 
     public List<Pet> petList = new List<Pet>();
     /// <summary>
@@ -120,6 +124,8 @@ public class PlayerManager : Singleton<PlayerManager>
         player.onAddExp = new Player.PlayerExpEvent();
         player.Init(new PlayerModel());
         player.InitEvent();
+        // A new player has full health; a saved hero's level and HP are read later.
+        player.Revive();
     }
 
     public void Init()

@@ -194,6 +194,8 @@ public class PostwarMediator : Mediator
         });
 
         um.skillSpoilsPanel.onReplace.AddListener((skill, skill1, type) => {
+            // The card's price is the one shown, taken before the exp below raises its level.
+            int gold = skill.gold;
             // The new skill takes the replaced skill's provideExp before the old one is removed.
             var skillInstance = pm.skillCardController.AddSkill(skill);
             skillInstance.AddExp(skill1.provideExp);
@@ -203,7 +205,7 @@ public class PostwarMediator : Mediator
 
             if (type == "pool")
             {
-                if (pm.SubGold(skill.gold))
+                if (pm.SubGold(gold))
                 {
                     pm.RemovePoolSkill(skill);
                 }

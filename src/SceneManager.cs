@@ -217,6 +217,8 @@ public class SceneManager : MonoSingleton<SceneManager>
         MonoSingleton<UIManager>.Instance.skillSynthesisPanel.formulaPlane.Init(true);
         // Rebinds to the battle panel's button, which only exists once the UI has loaded.
         shootBtn = MonoSingleton<UIManager>.Instance.battleUIPanel.shootBtn;
+        // The shot of a secret stage, where the hero's attack is not automatic (MissionMediator.Event_CreateSecretMission).
+        shootBtn.onClick.AddListener(() => PlayerManager.Instance.player.attackController.Attack());
         // Layout, ads, events and the HP pool are set up only after loading, when the panels they
         // touch exist.
         Adapt();

@@ -1,0 +1,229 @@
+using System.Linq;
+using System.Numerics;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Battles played from the start: the map's battle nodes, the battle screen, the farm stage, an
+/// active skill and auto battle, death and the ending.
+/// </summary>
+public class BattleTests
+{
+    /// <summary>
+    /// A new run on the easiest difficulty, up to its first map.
+    /// </summary>
+    static Play ToTheMap()
+    {
+        var play = new Play();
+        play.Do("press MainPanel/intoBtn");
+        play.Do("press DifficultyPanel/box1");
+        play.Do("press PetBattlePanel/exitBtn");
+        Assert.True(play.IsOpen("MapPanel"));
+        return play;
+    }
+
+    /// <summary>
+    /// The first battle of the map, past the battle guide.
+    /// </summary>
+    static Play ToTheFirstBattle()
+    {
+        var play = ToTheMap();
+        play.Do("press MapPanel/box/battleSceneBtn(Clone)");
+        play.Do("press battleGuide/exitBtn");
+        Assert.Equal(MissionManager.PhaseType.CommonBattle, play.mm.phase);
+        return play;
+    }
+
+    /// <summary>
+    /// Lets game time run until the panel opens (at most about the given seconds).
+    /// </summary>
+    static void WaitFor(Play play, string panel, int seconds)
+    {
+        for (int i = 0; i < seconds && !play.IsOpen(panel); i += 5) play.Do("wait 5");
+        Assert.True(play.IsOpen(panel), panel + " not open");
+    }
+
+    static string Text(Play play, string path)
+    {
+        return play.host.Find(path).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    static Monster Boss(Play play)
+    {
+        return play.mm.currentMission.monsterList.OfType<Monster>().Single(m => m.name.Contains("/Boss/"));
+    }
+
+    /// <summary>
+    /// The boss of a high floor takes minutes to wear down: the rest of its health at once.
+    /// </summary>
+    static void FinishTheBoss(Play play)
+    {
+        Monster boss = Boss(play);
+        boss.mainBody.Hurt(boss.mainBody.hp, 0, 0, null, null, null);
+    }
+
+    [Fact] public void FightACommonAndABossBattle() { Isolated.Run(FightACommonAndABossBattleBody); }
+
+    static void FightACommonAndABossBattleBody()
+    {
+        var play = ToTheFirstBattle();
+        Assert.Equal("1", Text(play, "BattleUIPanel/missionText"));
+        WaitFor(play, "PostwarPanel", 90);
+        // The monsters died to the player's balls: their exp raised the level, the floor is won
+        // and its spoils give gold.
+        Assert.True(play.pm.player.level > 1);
+        Assert.True(int.Parse(Text(play, "BattleUIPanel/killText")) >= 70);
+        Assert.Equal(2, play.mm.missionProgress);
+        Assert.Equal(1, play.mm.highestProgress);
+        Assert.Equal("20", Text(play, "PostwarPanel/winTimeline/goldText"));
+
+        // Floor 10 (the floors and spoils between skipped): its map has a boss beside the battles.
+        play.mm.missionProgress = 10;
+        play.mm.Phase_Map();
+        Assert.Equal(6, play.host.Find("MapPanel/box").transform.Cast<Transform>().Count(b => b.name.StartsWith("battleSceneBtn")));
+        play.Do("press MapPanel/box/bossSceneBtn(Clone)");
+        Assert.Equal(MissionManager.PhaseType.BossBattle, play.mm.phase);
+        // The boss is out at once, among the waves, and only its death wins.
+        play.Do("wait 5");
+        Monster boss = Boss(play);
+        Assert.True(play.host.Find("BattleUIPanel/bossTime").activeInHierarchy);
+        FinishTheBoss(play);
+        play.Do("wait 2");
+        Assert.True(play.IsOpen("PostwarPanel"));
+        Assert.False(play.host.Find("BattleUIPanel/bossTime").activeInHierarchy);
+        Assert.Equal(11, play.mm.missionProgress);
+        Assert.Equal(10, play.mm.highestProgress);
+    }
+
+    [Fact] public void FarmStage() { Isolated.Run(FarmStageBody); }
+
+    static void FarmStageBody()
+    {
+        var play = ToTheFirstBattle();
+        // The battle screen's exit button leaves the battle for the farm stage of the floor.
+        play.Do("press BattleUIPanel/exitBtn");
+        Assert.IsType<FarmSceneController>(play.mm.currentMission.sceneController);
+        Assert.True(play.host.Find("BattleUIPanel/countdownText").activeInHierarchy);
+        play.Do("wait 10");
+        // The timer counts down from 20 while the monsters come faster, up to 100 at once.
+        int left = int.Parse(Text(play, "BattleUIPanel/countdownText"));
+        Assert.InRange(left, 8, 12);
+        Assert.Equal(100, play.mm.currentMission.sceneController.monsterCount);
+        int kills = int.Parse(Text(play, "BattleUIPanel/killText"));
+        Assert.True(kills > 0);
+        Assert.False(play.IsOpen("PostwarPanel"));
+        // Time up: the stage ends whatever is left, and the floor is won.
+        WaitFor(play, "PostwarPanel", 15);
+        Assert.Equal("0", Text(play, "BattleUIPanel/countdownText"));
+        Assert.True(int.Parse(Text(play, "BattleUIPanel/killText")) > kills);
+        Assert.Equal(2, play.mm.missionProgress);
+    }
+
+    [Fact] public void UseAnActiveSkillAndToggleAutoBattle() { Isolated.Run(UseAnActiveSkillAndToggleAutoBattleBody); }
+
+    static void UseAnActiveSkillAndToggleAutoBattleBody()
+    {
+        var play = ToTheFirstBattle();
+        // An active card skill, as the spoils screen gives it: it shows in the skill bar.
+        Skill skill = play.pm.skillCardController.AddSkill("C510001", 1);
+        var slot = play.host.Find("BattleUIPanel/skillBox/skill1").GetComponent<PlayerSkillImage>();
+        Assert.Same(skill, slot.skill);
+        // It costs more mana than the hero's 100: the press does nothing.
+        play.Do("press BattleUIPanel/skillBox/skill1");
+        Assert.False(skill.isCooling);
+        Assert.Equal(100, (int)play.pm.player.mp);
+        // A passive card skill of more mana (and its regeneration) makes it affordable.
+        play.pm.skillCardController.AddSkill("C001005", 1);
+        play.Do("wait 15");
+        float mp = play.pm.player.mp;
+        Assert.True(mp >= skill.expendMp);
+        int balls = play.mm.currentMission.ballList.Count;
+        play.Do("press BattleUIPanel/skillBox/skill1");
+        Assert.True(skill.isCooling);
+        Assert.True(play.pm.player.mp < mp - skill.expendMp + 5);
+        play.Do("wait 1");
+        // Its small balls rain down beside the hero's.
+        Assert.Contains(play.mm.currentMission.ballList, b => b.url == BallType.SKILL2001);
+
+        // Auto battle: saved, the active skills use themselves, the hero walks to and fro.
+        float x = play.pm.player.transform.localPosition.x;
+        play.Do("press BattleUIPanel/autoBtn");
+        Assert.True(play.mm.autoBattle);
+        Assert.Equal(1, PlayerPrefs.GetInt("AutoBattle"));
+        Assert.True(skill.autoUse);
+        Assert.True(play.host.Find("BattleUIPanel/autoBox").activeSelf);
+        play.Do("wait 1");
+        Assert.NotEqual(x, play.pm.player.transform.localPosition.x);
+        // The floor won, the gold is paid and the next battle starts with no spoils screen.
+        BigInteger gold = play.pm.gold;
+        for (int i = 0; i < 18 && play.mm.missionProgress == 1; i++) play.Do("wait 5");
+        play.Do("wait 2");
+        Assert.Equal(2, play.mm.missionProgress);
+        Assert.True(play.pm.gold > gold);
+        Assert.False(play.IsOpen("PostwarPanel"));
+        Assert.NotNull(play.mm.currentMission);
+        play.Do("press BattleUIPanel/autoBtn");
+        Assert.False(play.mm.autoBattle);
+        Assert.Equal(0, PlayerPrefs.GetInt("AutoBattle"));
+        Assert.False(skill.autoUse);
+    }
+
+    [Fact] public void DeathLeadsToTheSettlement() { Isolated.Run(DeathLeadsToTheSettlementBody); }
+
+    static void DeathLeadsToTheSettlementBody()
+    {
+        var play = ToTheFirstBattle();
+        play.Do("wait 3");
+        BigInteger stones = play.pm.soulStone;
+        // The debug key H: a blow of 1000 the level-1 hero (210 health) does not survive.
+        play.Do("key H");
+        Assert.True(play.IsOpen("FailPanel"));
+        Assert.Equal(MissionManager.PhaseType.Dead, play.mm.phase);
+        play.Do("wait 3");
+        // The settlement counts the floors held out; floor 1 on the easiest difficulty is worth 1.
+        Assert.True(play.IsOpen("SettlePanel"));
+        Assert.False(play.IsOpen("FailPanel"));
+        Assert.Null(play.mm.currentMission);
+        Assert.Equal("抵御了1天", Text(play, "SettlePanel/missionText"));
+        Assert.Equal("1", Text(play, "SettlePanel/soulStoneText"));
+        play.Do("press SettlePanel/exitBtn");
+        Assert.Equal(stones + 1, play.pm.soulStone);
+        // Back to the main screen, the run over.
+        Assert.True(play.IsOpen("MainPanel"));
+        Assert.Equal(MissionManager.PhaseType.None, play.mm.phase);
+        Assert.Equal(1, play.mm.missionProgress);
+    }
+
+    [Fact] public void TheEndingAfterTheBigBoss() { Isolated.Run(TheEndingAfterTheBigBossBody); }
+
+    static void TheEndingAfterTheBigBossBody()
+    {
+        var play = ToTheMap();
+        // Floor 100 (the way there skipped): its map offers the boss and the big boss.
+        play.mm.missionProgress = 100;
+        play.mm.Phase_Map();
+        Assert.NotNull(play.host.Find("MapPanel/box/bossSceneBtn(Clone)"));
+        play.Do("press MapPanel/box/bigBossBtn(Clone)");
+        play.Do("press battleGuide/exitBtn");
+        Assert.Equal(MissionManager.PhaseType.BigBossBattle, play.mm.phase);
+        play.Do("wait 3");
+        Assert.Equal("b2002", Boss(play).modelId);
+        BigInteger stones = play.pm.soulStone;
+        FinishTheBoss(play);
+        play.Do("wait 2");
+        // No spoils: the ending, then the settlement of the 101 floors held out.
+        Assert.True(play.IsOpen("EndingPanel"));
+        Assert.False(play.IsOpen("PostwarPanel"));
+        play.Do("press EndingPanel/botton");
+        Assert.True(play.IsOpen("SettlePanel"));
+        Assert.Equal("101", Text(play, "SettlePanel/soulStoneText"));
+        // Leaving offers an ad for half as many again; skipping it keeps the 101.
+        play.Do("press SettlePanel/exitBtn");
+        Assert.True(play.IsOpen("AdvertisementPanel"));
+        play.Do("press AdvertisementPanel/exitBtn");
+        Assert.Equal(stones + 101, play.pm.soulStone);
+        // And a new run begins with the choice of difficulty.
+        Assert.True(play.IsOpen("DifficultyPanel"));
+        Assert.False(play.IsOpen("SettlePanel"));
+    }
+}
