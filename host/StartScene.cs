@@ -33,12 +33,12 @@ public static class StartScene
         GameObject field = Child(root, "Scene");
         Child(field, "Stage");
         scene.scene = (RectTransform)field.transform;
+        // The hero is its own main body: death hides the hero (Role.Dead), and Player.Revive, which
+        // shows the bodies again (Body.Refresh), brings it back.
         GameObject hero = Child(field, "Player");
         hero.layer = LayerMask.NameToLayer("Player");
-        GameObject body = Child(hero, "Body");
-        body.layer = hero.layer;
-        body.AddComponent<Body>().main = true;
-        body.AddComponent<BoxCollider2D>();
+        hero.AddComponent<Body>().main = true;
+        hero.AddComponent<BoxCollider2D>();
         scene.player = hero.AddComponent<Player>();
         scene.loadBox = Child(root, "loadBox");
         scene.loadText = Child(scene.loadBox, "loadText").AddComponent<UnityEngine.UI.Text>();
@@ -183,7 +183,7 @@ public static class StartScene
         ((RectTransform)scene.scene.Find("Stage")).sizeDelta = screen;
         scene.player.rectTransform.sizeDelta = new Vector2(100, 150);
         scene.player.transform.localPosition = new Vector3(0, 760, 0);
-        scene.player.GetComponentInChildren<BoxCollider2D>(true).size = new Vector2(100, 150);
+        scene.player.GetComponent<BoxCollider2D>().size = new Vector2(100, 150);
         scene.petUpBox.sizeDelta = new Vector2(1000, 150);
         scene.petUpBox.localPosition = new Vector3(0, 760, 0);
         RectTransform[] rows = { scene.petTopRect, scene.petMiddleRect, scene.petBottomRect };
@@ -207,12 +207,16 @@ public static class StartScene
 
     /// <summary>
     /// The battle screen (BattleUIPanel) is the scene's own HUD, shown from the start (nothing opens
-    /// it); its skill bar holds the four active skill slots.
+    /// it); its skill bar holds the four active skill slots, and the auto battle button sits on the
+    /// auto plane, which the game shows above level Constant.autoBattleLevel.
     /// </summary>
     static void BattleHud(BattleUIPanel panel)
     {
         GameObject box = Child(panel.gameObject, "skillBox");
         for (int i = 1; i <= 4; i++) Child(box, "skill" + i).AddComponent<PlayerSkillImage>();
+        GameObject plane = Child(panel.gameObject, "autoPlane");
+        panel.autoBtn = Child(plane, "autoBtn").AddComponent<UnityEngine.UI.Button>();
+        plane.SetActive(false);
     }
 
     /// <summary>

@@ -80,9 +80,7 @@ public class ObjectProp : MonoBehaviour
         }
         else
         {
-            // Out of its box too, which then holds live objects only (Scene.OnDestroy).
             go.SetActive(false);
-            go.transform.SetParent(null, false);
         }
         List<GameObject> pool;
         if (!pools.TryGetValue(go.name, out pool))

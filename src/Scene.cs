@@ -339,8 +339,9 @@ public class Scene : MonoBehaviour
     {
         foreach (Transform ball in ballBox)
         {
-            // Every child of ballBox must hold a BaseBall somewhere below it.
-            ball.GetComponentInChildren<BaseBall>().Kill(0);
+            // Every child of ballBox must hold a BaseBall somewhere below it; a ball already back in
+            // the pool is hidden, and found too.
+            ball.GetComponentInChildren<BaseBall>(true).Kill(0);
         }
     }
 

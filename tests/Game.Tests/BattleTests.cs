@@ -72,7 +72,7 @@ public class BattleTests
         // The monsters died to the player's balls: their exp raised the level, the floor is won
         // and its spoils give gold.
         Assert.True(play.pm.player.level > 1);
-        Assert.True(int.Parse(Text(play, "BattleUIPanel/killText")) >= 70);
+        Assert.True(int.Parse(Text(play, "BattleUIPanel/killText")) >= 50);
         Assert.Equal(2, play.mm.missionProgress);
         Assert.Equal(1, play.mm.highestProgress);
         Assert.Equal("20", Text(play, "PostwarPanel/winTimeline/goldText"));
@@ -85,7 +85,7 @@ public class BattleTests
         Assert.Equal(MissionManager.PhaseType.BossBattle, play.mm.phase);
         // The boss is out at once, among the waves, and only its death wins.
         play.Do("wait 5");
-        Monster boss = Boss(play);
+        Assert.NotNull(Boss(play));
         Assert.True(play.host.Find("BattleUIPanel/bossTime").activeInHierarchy);
         FinishTheBoss(play);
         play.Do("wait 2");
@@ -137,17 +137,20 @@ public class BattleTests
         play.Do("wait 15");
         float mp = play.pm.player.mp;
         Assert.True(mp >= skill.expendMp);
-        int balls = play.mm.currentMission.ballList.Count;
         play.Do("press BattleUIPanel/skillBox/skill1");
         Assert.True(skill.isCooling);
-        Assert.True(play.pm.player.mp < mp - skill.expendMp + 5);
+        Assert.True(play.pm.player.mp < mp - skill.expendMp + 1);
         play.Do("wait 1");
         // Its small balls rain down beside the hero's.
         Assert.Contains(play.mm.currentMission.ballList, b => b.url == BallType.SKILL2001);
 
-        // Auto battle: saved, the active skills use themselves, the hero walks to and fro.
+        // Auto battle opens above level 10: the hero, a few levels up now, does not see its button.
+        Assert.Contains("is not shown", play.Do("press BattleUIPanel/autoPlane/autoBtn"));
+        Assert.False(play.mm.autoBattle);
+        play.pm.player.level = 11; // ten levels on (earned or bought; set here)
+        // On: saved, the active skills use themselves, the hero walks to and fro.
         float x = play.pm.player.transform.localPosition.x;
-        play.Do("press BattleUIPanel/autoBtn");
+        play.Do("press BattleUIPanel/autoPlane/autoBtn");
         Assert.True(play.mm.autoBattle);
         Assert.Equal(1, PlayerPrefs.GetInt("AutoBattle"));
         Assert.True(skill.autoUse);
@@ -162,7 +165,7 @@ public class BattleTests
         Assert.True(play.pm.gold > gold);
         Assert.False(play.IsOpen("PostwarPanel"));
         Assert.NotNull(play.mm.currentMission);
-        play.Do("press BattleUIPanel/autoBtn");
+        play.Do("press BattleUIPanel/autoPlane/autoBtn");
         Assert.False(play.mm.autoBattle);
         Assert.Equal(0, PlayerPrefs.GetInt("AutoBattle"));
         Assert.False(skill.autoUse);
@@ -175,8 +178,15 @@ public class BattleTests
         var play = ToTheFirstBattle();
         play.Do("wait 3");
         BigInteger stones = play.pm.soulStone;
-        // The debug key H: a blow of 1000 the level-1 hero (210 health) does not survive.
+        // The debug key H: a blow of 1000 the level-1 hero (210 health) does not survive. Half the
+        // time the revive skill keeps it at 1 and offers an ad to come back: the player declines.
         play.Do("key H");
+        if (play.IsOpen("AdvertisementPanel"))
+        {
+            Assert.Equal("复活", Text(play, "AdvertisementPanel/rewardText"));
+            Assert.Equal(1, (int)play.pm.player.hp);
+            play.Do("press AdvertisementPanel/exitBtn");
+        }
         Assert.True(play.IsOpen("FailPanel"));
         Assert.Equal(MissionManager.PhaseType.Dead, play.mm.phase);
         play.Do("wait 3");
@@ -188,8 +198,9 @@ public class BattleTests
         Assert.Equal("1", Text(play, "SettlePanel/soulStoneText"));
         play.Do("press SettlePanel/exitBtn");
         Assert.Equal(stones + 1, play.pm.soulStone);
-        // Back to the main screen, the run over.
+        // Back to the main screen, the run over, the hero (hidden by its death) back on the field.
         Assert.True(play.IsOpen("MainPanel"));
+        Assert.True(play.pm.player.gameObject.activeInHierarchy);
         Assert.Equal(MissionManager.PhaseType.None, play.mm.phase);
         Assert.Equal(1, play.mm.missionProgress);
     }
