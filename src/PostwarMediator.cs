@@ -126,6 +126,7 @@ public class PostwarMediator : Mediator
             {
                 um.ClosePanel(um.settlePanel);
                 um.ClosePanel(um.mainPanel);
+                mm.missionProgress = 1;
                 mm.Phase_New();
                 // Listeners are added on every settlement, so they are removed here to avoid
                 // finishing twice next time.

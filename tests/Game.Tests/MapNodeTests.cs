@@ -9,19 +9,6 @@ using Xunit;
 /// </summary>
 public class MapNodeTests
 {
-    /// <summary>
-    /// A new run on difficulty 1, past the embattle, on the map of floor 1.
-    /// </summary>
-    static Play ToMap()
-    {
-        var play = new Play();
-        play.Do("press MainPanel/intoBtn");
-        play.Do("press DifficultyPanel/box1");
-        play.Do("press PetBattlePanel/exitBtn");
-        Assert.True(play.IsOpen("MapPanel"));
-        return play;
-    }
-
     static void OpenNode(Play play, MapManager.MissionType type)
     {
         play.host.ui.mapPanel.onBtnClick.Invoke(new MapMissionData { type = type });
@@ -31,7 +18,7 @@ public class MapNodeTests
     [Fact] public void EyesEventPaysAndGrantsTheSkill() { Isolated.Run(EyesBody); }
     static void EyesBody()
     {
-        var play = ToMap();
+        var play = Play.ToTheMap();
         OpenNode(play, MapManager.MissionType.Eyes);
         Assert.True(play.IsOpen("EyesPanel"));
         EyesData data = EyesManager.eyesDataList.First(e => e.explain == play.host.ui.eyesPanel.explainText.text);
@@ -54,7 +41,7 @@ public class MapNodeTests
     [Fact] public void PetSynthesisOnTheNode() { Isolated.Run(PetSynthesisBody); }
     static void PetSynthesisBody()
     {
-        var play = ToMap();
+        var play = Play.ToTheMap();
         OpenNode(play, MapManager.MissionType.PetSynthesis);
         Assert.True(play.IsOpen("PetSynthesisPanel"));
         string list = "PetSynthesisPanel/synthesisPetPlane/petListBox/content/PetImageFrame(Clone)";
@@ -74,7 +61,7 @@ public class MapNodeTests
     [Fact] public void BuyInThePetShopAndTheSkillShop() { Isolated.Run(ShopBody); }
     static void ShopBody()
     {
-        var play = ToMap();
+        var play = Play.ToTheMap();
         OpenNode(play, MapManager.MissionType.PetShop);
         ShopVO[] items = Singleton<ShopManager>.Instance.currentShopItem;
         Assert.Contains("ShopPanel/box/ShopItem(Clone)#9/goldText", play.Do("show"));
@@ -110,7 +97,7 @@ public class MapNodeTests
     [Fact] public void RestRecoversHpAndMp() { Isolated.Run(RestBody); }
     static void RestBody()
     {
-        var play = ToMap();
+        var play = Play.ToTheMap();
         Body body = play.pm.player.mainBody;
         BigInteger hp = body.hp;
         float mp = play.pm.player.mpController.mp - 50;
@@ -127,7 +114,7 @@ public class MapNodeTests
     [Fact] public void SecretStageIsWonByHittingTheThreeTargets() { Isolated.Run(SecretBody); }
     static void SecretBody()
     {
-        var play = ToMap();
+        var play = Play.ToTheMap();
         play.Do("toggle HeroPanel/adventurePlaneBtn on");
         // Only stage 1 is unlocked on a new save.
         Assert.Contains("is not enabled", play.Do("press HeroPanel/adventurePlane/box/2"));

@@ -155,10 +155,7 @@ public class MetaTests
     [Fact] public void SetupReturnsToTheMainMenuAndTheRunContinues() { Isolated.Run(ReturnToMainBody); }
     static void ReturnToMainBody()
     {
-        var play = new Play();
-        play.Do("press MainPanel/intoBtn");
-        play.Do("press DifficultyPanel/box1");
-        play.Do("press PetBattlePanel/exitBtn");
+        var play = Play.ToTheMap();
         string map = play.Do("show");
         Assert.Contains("MapPanel/box/battleSceneBtn(Clone)#6", MapLines(map));
         play.Do("press HeroPanel/setupBtn");

@@ -21,6 +21,19 @@ public class Play
         Assert.True(host.Start(), output.ToString());
     }
 
+    /// <summary>
+    /// A new run on difficulty 1, past the embattle, on the map of floor 1.
+    /// </summary>
+    public static Play ToTheMap()
+    {
+        var play = new Play();
+        play.Do("press MainPanel/intoBtn");
+        play.Do("press DifficultyPanel/box1");
+        play.Do("press PetBattlePanel/exitBtn");
+        Assert.True(play.IsOpen("MapPanel"));
+        return play;
+    }
+
     public PlayerManager pm { get { return Singleton<PlayerManager>.Instance; } }
     public MissionManager mm { get { return MonoSingleton<MissionManager>.Instance; } }
 

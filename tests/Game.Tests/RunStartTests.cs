@@ -198,6 +198,7 @@ public class RunStartTests
         Assert.Equal("重新开始", Text(play, "AlertPanel/text"));
         play.Do("press AlertPanel/cancelBtn");
         Assert.Equal(MissionManager.PhaseType.Map, play.mm.phase);
+        play.mm.missionProgress = 7; // as if the run had reached floor 7 (the game's own setter)
         play.Do("press MainPanel/agBtn");
         play.Do("press AlertPanel/okBtn");
         Assert.True(play.IsOpen("SettlePanel"));
@@ -205,8 +206,10 @@ public class RunStartTests
         System.Numerics.BigInteger stones = play.pm.GetItemCount("1201");
         string shown = Text(play, "SettlePanel/soulStoneText");
         play.Do("press SettlePanel/exitBtn");
+        play.Do("press AdvertisementPanel/exitBtn"); // skips the ad for half as many again
         Assert.Equal(stones + System.Numerics.BigInteger.Parse(shown), play.pm.GetItemCount("1201"));
         Assert.True(play.IsOpen("DifficultyPanel"));
+        Assert.Equal(1, play.mm.missionProgress); // the new run starts at floor 1
         // Saved as choosing the difficulty: a restart of the program here comes back to the choice, not to a second settlement.
         Assert.Equal("Difficulty", PlayerPrefs.GetString("PhaseType"));
         play.Do("press DifficultyPanel/box1");

@@ -16,10 +16,7 @@ public class SpoilsTests
     /// </summary>
     static Play AfterBattle(string node = "battleSceneBtn(Clone)", string map = null)
     {
-        var play = new Play();
-        play.Do("press MainPanel/intoBtn");
-        play.Do("press DifficultyPanel/box1");
-        play.Do("press PetBattlePanel/exitBtn");
+        var play = Play.ToTheMap();
         // Floor 1 offers common battles only: the map is shown with the node needed (a saved map code).
         if (map != null) play.mm.Phase_Map(map);
         play.Do("press MapPanel/box/" + node);
