@@ -121,7 +121,9 @@ public class AttackController : BaseController
 
     public AttackController(Role role) : base(role)
     {
-        bulletStyleList = new List<string>();
+        attackRatio = 1;
+        findEnemy = true;
+        bulletStyleList = new List<string> { BallType.BALL };
         onAttackBefore = new BaseAttackControllerEvent();
         onAttackAtfer = new BaseAttackControllerEvent();
         onHitBefore = new AttackControllerEvent();

@@ -11,6 +11,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<Collider2D> colliders = new List<Collider2D>();
         internal static readonly List<InvokeCall> invokes = new List<InvokeCall>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
@@ -76,6 +77,7 @@ namespace UnityEngine
             }
             objects.Clear();
             behaviours.Clear();
+            colliders.Clear();
             invokes.Clear();
             coroutines.Clear();
             destroyQueue.Clear();

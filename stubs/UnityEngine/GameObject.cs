@@ -76,6 +76,7 @@ namespace UnityEngine
                             ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : SerializedFields.New(f.FieldType));
             components.Add(c);
             if (c is MonoBehaviour m && !isAsset) EngineLoop.behaviours.Add(m);
+            if (c is Collider2D collider && !isAsset) EngineLoop.colliders.Add(collider);
             return c;
         }
 

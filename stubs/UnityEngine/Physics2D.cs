@@ -165,12 +165,9 @@ namespace UnityEngine
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)
         {
             var list = new List<Collider2D>();
-            foreach (GameObject go in EngineLoop.objects.ToArray())
-            {
-                if (go.destroyed || !go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
-                foreach (Component c in go.components.ToArray())
-                    if (c is Collider2D collider && !c.destroyed && collider.enabled && collider.OverlapsCircle(point, radius)) list.Add(collider);
-            }
+            EngineLoop.colliders.RemoveAll(c => c.destroyed);
+            foreach (Collider2D collider in EngineLoop.colliders)
+                if ((layerMask & (1 << collider.go.layer)) != 0 && collider.enabled && collider.go.activeInHierarchy && collider.OverlapsCircle(point, radius)) list.Add(collider);
             return list.ToArray();
         }
 

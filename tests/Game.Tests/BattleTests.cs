@@ -10,24 +10,11 @@ using Xunit;
 public class BattleTests
 {
     /// <summary>
-    /// A new run on the easiest difficulty, up to its first map.
-    /// </summary>
-    static Play ToTheMap()
-    {
-        var play = new Play();
-        play.Do("press MainPanel/intoBtn");
-        play.Do("press DifficultyPanel/box1");
-        play.Do("press PetBattlePanel/exitBtn");
-        Assert.True(play.IsOpen("MapPanel"));
-        return play;
-    }
-
-    /// <summary>
     /// The first battle of the map, past the battle guide.
     /// </summary>
     static Play ToTheFirstBattle()
     {
-        var play = ToTheMap();
+        var play = Play.ToTheMap();
         play.Do("press MapPanel/box/battleSceneBtn(Clone)");
         play.Do("press battleGuide/exitBtn");
         Assert.Equal(MissionManager.PhaseType.CommonBattle, play.mm.phase);
@@ -68,8 +55,18 @@ public class BattleTests
     {
         var play = ToTheFirstBattle();
         Assert.Equal("1", Text(play, "BattleUIPanel/missionText"));
+        // The pets take monsters near them as targets and shoot them; those monsters' bullets hurt the pets.
+        int petHits = 0, bulletHurts = 0;
+        foreach (Pet pet in play.pm.battlePetList)
+        {
+            pet.attackController.onHitAfter.AddListener(d => petHits++);
+            pet.mainBody.onHurt.AddListener(d => { if (d.ball != null && d.attack > 0) bulletHurts++; });
+        }
+        play.Do("wait 5");
+        Assert.Contains(play.pm.battlePetList, p => p.attackController.currentAttackRole is Monster);
         WaitFor(play, "PostwarPanel", 90);
-        // The monsters died to the player's balls: their exp raised the level, the floor is won
+        Assert.True(petHits > 0 && bulletHurts > 0);
+        // The monsters died to the player's and pets' balls: their exp raised the level, the floor is won
         // and its spoils give gold.
         Assert.True(play.pm.player.level > 1);
         Assert.True(int.Parse(Text(play, "BattleUIPanel/killText")) >= 50);
@@ -209,7 +206,7 @@ public class BattleTests
 
     static void TheEndingAfterTheBigBossBody()
     {
-        var play = ToTheMap();
+        var play = Play.ToTheMap();
         // Floor 100 (the way there skipped): its map offers the boss and the big boss.
         play.mm.missionProgress = 100;
         play.mm.Phase_Map();
