@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// The start scene that the game's Unity project loads: the scene objects and the serialized
-/// references its scripts read (shared/gaps/jobs.md §1.1). Nothing of the game's own start is done
+/// references its scripts read. Nothing of the game's own start is done
 /// here; SceneManager.Start does that in the first frame.
 /// </summary>
 public static class StartScene
@@ -149,7 +149,7 @@ public static class StartScene
     }
 
     /// <summary>
-    /// The pets' field (petBox, which HidePet hides): the top, middle and bottom rows, each with slots
+    /// The pets' field (petBox, hidden until a mission shows it; HidePet hides it again): the top, middle and bottom rows, each with slots
     /// named "1".."PetSlots" that PetMoveController finds by a pet's (slot, row) position. The random
     /// box, where new and resting pets stand, is outside it: a pet made while the field is hidden
     /// (a new run's starter pets after the main menu) must be active for Role.Init to find its image.
@@ -165,6 +165,7 @@ public static class StartScene
         scene.petBottomRect = (RectTransform)Child(box, "petBottomRect").transform;
         foreach (RectTransform row in new[] { scene.petTopRect, scene.petMiddleRect, scene.petBottomRect })
             for (int i = 1; i <= PetSlots; i++) Child(row.gameObject, i.ToString());
+        box.SetActive(false);
     }
 
     /// <summary>

@@ -35,6 +35,7 @@ public class AdventureMediator : Mediator
                 mm.unlockSecretSceneProgress++;
                 PlayerPrefs.SetInt("UnlockSecretSceneProgress", mm.unlockSecretSceneProgress);
                 PlayerPrefs.Save();
+                um.heroPanel.adventurePlane.UpdateButtonState(mm.unlockSecretSceneProgress);
             }
         });
         onInitComplete.Invoke(this);

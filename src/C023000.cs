@@ -52,7 +52,7 @@ public class Skill_C023000 : Skill
         SE.circle.onEndBodys = EndCircleHit;
         SE.circle.effectObject = Effect.DarkCircle;
         // Gravitation turns the circle into a pull toward its center for its whole duration.
-        SE.circle.Gravitation(8f);
+        SE.circle.Gravitation(0.1f);
         K("attackBuff").baseValue = 0.05f;
         K("timeBuff").baseValue = 4;
     }

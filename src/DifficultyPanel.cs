@@ -30,9 +30,9 @@ public class DifficultyPanel : BasePanel
             if (item.name == "free")
             {
                 free = DifficultyData.Get(current);
-                // The lambda reads free when clicked, so later arrow changes apply without adding
-                // the listener again.
-                item.GetComponent<Button>().onClick.AddListener(() => onChange.Invoke(free.difficulty));
+                // The lambda reads current when clicked, so the value the arrows chose is handed on
+                // without adding the listener again.
+                item.GetComponent<Button>().onClick.AddListener(() => onChange.Invoke(current));
                 item.levelText.text = free.difficultyTextData.name;
                 item.expText.text = free.difficultyTextData.smText;
             }

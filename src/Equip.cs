@@ -46,7 +46,7 @@ public class Equip : Device
     /// </summary>
     public BigInteger gold { get { return 25 * grade * grade; } }
 
-    public override string explain { get { return string.Format("Lv.{0}  出售获得{1}金币", level, gold.Counting()); } }
+    public override string explain { get { return string.Format("Lv.{0}", level); } }
 
     public override void Dress()
     {

@@ -288,6 +288,11 @@ public class GameManager : MonoSingleton<GameManager>
             PlayerPrefs.SetString("PhaseType", mm.phase.ToString());
             PlayerPrefs.Save();
         });
+        mm.onPhaseNone.AddListener((code) =>
+        {
+            PlayerPrefs.SetString("PhaseType", mm.phase.ToString());
+            PlayerPrefs.Save();
+        });
 
         mm.onDifficultyChange.AddListener(() =>
         {

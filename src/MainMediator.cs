@@ -15,6 +15,13 @@ public class MainMediator : Mediator
         mm.onMissionComplete.AddListener(delegate(Scene scene) { UpdateShow(); });
         mm.onSceneOver.AddListener(delegate { UpdateShow(); });
         UpdateShow();
+        // The panel opens before the save is read: show it again with the saved floor and phase.
+        MonoSingleton<GameManager>.Instance.onReadComplete.AddListener(delegate
+        {
+            UpdateShow();
+            um.mainPanel.ClosePanel();
+            um.mainPanel.OpenPanel();
+        });
         // 绑定事件
         um.mainPanel.leftBtn.onClick.AddListener(delegate
         {

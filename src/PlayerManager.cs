@@ -245,7 +245,8 @@ public class PlayerManager : Singleton<PlayerManager>
 
     /// <summary>
     /// Starts or stops the fight for the player and the skills of the pets in battle. Pets keep
-    /// their slots, so they stay "in battle" between missions.
+    /// their slots, so they stay "in battle" between missions; stopping hides their field, so they
+    /// shoot no more until the next mission shows it.
     /// </summary>
     public void Fight(bool value)
     {
@@ -254,6 +255,7 @@ public class PlayerManager : Singleton<PlayerManager>
         {
             pet.skillController.enabledSkill = value;
         }
+        if (!value) HidePet();
     }
 
     public BigInteger GetDeviceRoleLevelupGold()
@@ -388,15 +390,15 @@ public class PlayerManager : Singleton<PlayerManager>
     }
 
     /// <summary>
-    /// Soul stones for a run that reached the given floor: one per floor, raised by the
-    /// difficulty's soul bonus (percent) and the player's gainSoul rate.
+    /// Soul stones for a run that reached the given floor: one per floor, times the difficulty's
+    /// soul multiplier (none at soul 0) and the player's gainSoul rate.
     /// </summary>
     public BigInteger GetSoulStoneByMission(int missionProgress)
     {
-        int soul = MonoSingleton<MissionManager>.Instance.difficultyData.soul;
+        int soul = Math.Max(1, MonoSingleton<MissionManager>.Instance.difficultyData.soul);
         float gainSoul = player.property.gainSoul.value;
-        BigInteger count = BigIntegerUtils.Multiply(missionProgress, (1f + soul / 100f) * gainSoul);
-        soulExplain = $"{missionProgress}层 x 难度(+{soul}%) x 魂石获取({gainSoul}) = {count}";
+        BigInteger count = BigIntegerUtils.Multiply(missionProgress, soul * gainSoul);
+        soulExplain = $"{missionProgress}层 x 难度({soul}倍) x 魂石获取({gainSoul}) = {count}";
         return count;
     }
 
@@ -571,6 +573,8 @@ public class PlayerManager : Singleton<PlayerManager>
     public Pet AddPet(string id, int level = 1)
     {
         Pet pet = RoleFactory.GetPet(id, level);
+        // A new pet rests, its attack off, until it is put in a battle slot.
+        pet.SetBattlePosition(Vector2.zero);
         pet.RandomSkill();
         pet.UpdateSkillLevel();
         petList.Add(pet);
@@ -588,6 +592,7 @@ public class PlayerManager : Singleton<PlayerManager>
         foreach (PetVO vo in vos)
         {
             Pet pet = RoleFactory.GetPet(vo.id, vo.level);
+            pet.SetBattlePosition(Vector2.zero);
             if (vo.guid == "")
             {
                 pet.RandomSkill();

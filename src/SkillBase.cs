@@ -81,7 +81,7 @@ public class Skill : SkillModel
     public MissionManager mission { get { return MonoSingleton<MissionManager>.Instance; } }
     public Scene scene { get { return mission.currentScene; } }
     public RectTransform skillRect { get { return MonoSingleton<SceneManager>.Instance.scene; } }
-    public List<Body> bodyList { get { return mission.currentMission != null ? mission.currentMission.bodyList : null; } }
+    public List<Body> bodyList { get { return mission.currentMission != null ? mission.currentMission.bodyList : new List<Body>(); } }
 
     public virtual int physical { get; set; }
     public virtual int fire { get; set; }
@@ -159,7 +159,7 @@ public class Skill : SkillModel
         }
     }
     /// <summary>
-    /// Levels up while the exp covers the next level, up to maxLevel.
+    /// Levels up while the exp covers the next level, up to maxLevel; every gain is reported, so it is saved.
     /// </summary>
     public void AddExp(BigInteger value)
     {
@@ -170,11 +170,8 @@ public class Skill : SkillModel
             exp -= NeedExp(l);
             l++;
         }
-        if (l != m_levelOriginal)
-        {
-            levelOriginal = l;
-            if (skillController != null) skillController.onUpdate.Invoke(id);
-        }
+        if (l != m_levelOriginal) levelOriginal = l;
+        if (skillController != null) skillController.onUpdate.Invoke(id);
     }
     /// <summary>
     /// Price to take the skill, lowered by the player's cardGoldReduce.
@@ -486,6 +483,7 @@ public class Skill : SkillModel
         // Effects removed from monsters and burns of this role hurting them.
         Hook(mission.onMonsterAdd, m =>
         {
+            int first = m_Unhook.Count;
             Hook(m.buffController.onRemoveEffect, (t, bc) =>
             {
                 if (t == BuffEffectType.Froze) OnRemoveBuffFrozen(bc);
@@ -498,7 +496,21 @@ public class Skill : SkillModel
             {
                 if (b.ownRole == role && b.HasEffect(Buff.T(BuffEffectType.Burning))) OnBurnBuffHurt(b, count);
             });
+            // The hooks on the monster end when it leaves the mission: dying, going back to the
+            // pool and the scene's destruction all disable it.
+            UnityAction<GameProp> leave = null;
+            m_Unhook.Add(() => m.onDisable.RemoveListener(leave));
+            List<Action> unhooks = m_Unhook.GetRange(first, m_Unhook.Count - first);
+            leave = g => unhooks.ForEach(unhook => { unhook(); m_Unhook.Remove(unhook); });
+            m.onDisable.AddListener(leave);
         });
+        // A monster's skills go when it leaves the mission, which disables it as well.
+        if (role is Monster)
+        {
+            UnityAction<GameProp> leave = g => c.RemoveSkill(this);
+            role.onDisable.AddListener(leave);
+            m_Unhook.Add(() => c.role.onDisable.RemoveListener(leave));
+        }
         PlayerManager pm = Singleton<PlayerManager>.Instance;
         Hook(pm.onUpdateArtifactSkill, OnSkillArtifactUpdate);
         Hook(pm.onUpdateArrowSkill, v => OnPlayerArrowLeveUp());

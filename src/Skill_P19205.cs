@@ -64,7 +64,7 @@ public class Skill_P19205 : Skill
     protected override void OnAttackHit(HurtData data)
     {
         var buff = new Buff(this, K("DurationTimeBuff").value);
-        buff.SetFrost(K("MoveSpeedBuff").value);
+        buff.SetFrost(-K("MoveSpeedBuff").value);
         data.sufferBody.buffController.AddBuff(buff);
 
         // Only a Ball source carries a role and a position to spawn from; other sources still

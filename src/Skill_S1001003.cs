@@ -31,6 +31,7 @@ public class Skill_S1001003 : Skill
 				// Buff lasts 3 seconds but is removed at once when mp drops to the threshold or
 				// below.
 				Buff buff = new Buff(this, K("Time").value);
+				buff.id = id;
 				buff.SetProperty("attack", K("Rate").value, true);
 				role.buffController.AddBuff(buff);
 			}

@@ -59,7 +59,7 @@ public class StorePlane : BasePanel
                 buyTreasurePlane.SetId(buyData);
             }
         });
-        // Once set, isAuto is never cleared here, so automatic buying repeats every frame.
+        // Once set, automatic buying repeats every frame until the chest has nothing left to buy.
         box1.onAutoBuy.AddListener(value =>
         {
             isAuto = true;
@@ -84,6 +84,7 @@ public class StorePlane : BasePanel
     private void AutoBuy()
     {
         var buyData = TreasureManager.Instance.GetBuyData(currentData);
+        if (buyData.Count == 0) { isAuto = false; return; }
         buyTreasurePlane.name = box1.id;
         buyTreasurePlane.SetId(buyData);
         onAutoBuy.Invoke(buyTreasurePlane.currentItem, buyTreasurePlane.name);

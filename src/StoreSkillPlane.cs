@@ -161,11 +161,12 @@ public class StoreSkillPlane : MonoBehaviour
 
     /// <summary>
     /// Runs once per frame while isAuto is true and calls onAutoBuy each time, without checking
-    /// canSoul here.
+    /// the soul stones here; it stops once the chest has nothing left to buy.
     /// </summary>
     private void AutoBuy()
     {
         List<string> data = TreasureManager.Instance.GetBuyData("1");
+        if (data.Count == 0) { isAuto = false; return; }
         buyTreasurePlane.name = "1";
         buyTreasurePlane.SetId(data);
         UIManager.Instance.storePanel.storePlane.onAutoBuy.Invoke(buyTreasurePlane.currentItem, buyTreasurePlane.name);

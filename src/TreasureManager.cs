@@ -58,34 +58,45 @@ public class TreasureManager : Singleton<TreasureManager>
         return data;
     }
 
-    bool IsUnlock(string id)
+    /// <summary>
+    /// Unlock levels an item can take: a pet once, a skill up to its chest level (once where that is unbounded).
+    /// </summary>
+    int MaxLevel(string id)
     {
-        return PetManager.petIdList.Contains(id) ? Singleton<PlayerManager>.Instance.HasUnlockPet(id) : Singleton<PlayerManager>.Instance.HasUnlockSkill(id);
+        if (PetManager.petIdList.Contains(id)) return 1;
+        int level = SkillManager.GetSkillData(id).chestLevel;
+        return level == int.MaxValue ? 1 : level;
+    }
+
+    int UnlockLevel(string id)
+    {
+        PlayerManager pm = Singleton<PlayerManager>.Instance;
+        return PetManager.petIdList.Contains(id) ? (pm.HasUnlockPet(id) ? 1 : 0) : Mathf.Min(pm.GetUnlockSkillLevel(id), MaxLevel(id));
     }
 
     /// <summary>
-    /// Items of the chest already unlocked.
+    /// Unlock levels of the chest already taken.
     /// </summary>
     public int GetCountCurrent(TreasureData data)
     {
-        return data.all.Count(IsUnlock);
+        return data.all.Sum(UnlockLevel);
     }
 
     public int GetCountMax(TreasureData data)
     {
-        return data.all.Count();
+        return data.all.Sum(MaxLevel);
     }
 
     /// <summary>
-    /// Up to three random locked items of the chest to choose one from, padded with "" to three;
-    /// empty when everything is unlocked or the chest is unknown.
+    /// Up to three random items of the chest below their maximum unlock level to choose one from,
+    /// padded with "" to three; empty when everything is at its maximum or the chest is unknown.
     /// </summary>
     public List<string> GetBuyData(string id)
     {
         List<string> list = new List<string>();
         TreasureData data = GetData(id);
         if (data == null) return list;
-        List<string> locked = data.all.Where(s => !IsUnlock(s)).ToList();
+        List<string> locked = data.all.Where(s => UnlockLevel(s) < MaxLevel(s)).ToList();
         while (locked.Count > 0 && list.Count < buyCount)
         {
             int index = Random.Range(0, locked.Count);

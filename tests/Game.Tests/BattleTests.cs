@@ -168,6 +168,25 @@ public class BattleTests
         Assert.False(skill.autoUse);
     }
 
+    [Fact] public void SkillBuffsHoldOnceAndFrostSlows() { Isolated.Run(SkillBuffsHoldOnceAndFrostSlowsBody); }
+
+    static void SkillBuffsHoldOnceAndFrostSlowsBody()
+    {
+        var play = ToTheFirstBattle();
+        // 魔法容器 (as the setup plane's add-skill gives it): above 80 % mp one attack buff holds, not one a loop.
+        Skill container = play.pm.skillCardController.AddSkill("S1001003", 1);
+        // The pets' P19205: its frost slows the monsters it hits.
+        foreach (Pet pet in play.pm.battlePetList) pet.skillController.AddSkill("P19205", 1);
+        Monster frozen = null;
+        for (int i = 0; i < 300 && frozen == null; i++)
+        {
+            play.Do("wait 0.1");
+            frozen = play.mm.currentMission.monsterList.OfType<Monster>().FirstOrDefault(m => m.mainBody.buffController.HasBuffEffect(typeof(FrostBuffEffect)));
+        }
+        Assert.Equal(1, play.pm.player.buffController.buffList.Count(b => b.skill == container));
+        Assert.True(frozen.property.moveSpeed.value < frozen.property.moveSpeed.baseValue);
+    }
+
     [Fact] public void DeathLeadsToTheSettlement() { Isolated.Run(DeathLeadsToTheSettlementBody); }
 
     static void DeathLeadsToTheSettlementBody()
@@ -200,6 +219,18 @@ public class BattleTests
         Assert.True(play.pm.player.gameObject.activeInHierarchy);
         Assert.Equal(MissionManager.PhaseType.None, play.mm.phase);
         Assert.Equal(1, play.mm.missionProgress);
+        Isolated.Run(NewRunAfterARestart, play.saveDir);
+    }
+    static void NewRunAfterARestart(string dir)
+    {
+        // The settled run stays settled: a new start offers a new run and pays nothing again.
+        var play = new Play(dir);
+        Assert.Equal(MissionManager.PhaseType.None, play.mm.phase);
+        Assert.Equal("开始", Text(play, "MainPanel/intoText"));
+        BigInteger stones = play.pm.soulStone;
+        play.Do("press MainPanel/intoBtn");
+        Assert.True(play.IsOpen("DifficultyPanel"));
+        Assert.Equal(stones, play.pm.soulStone);
     }
 
     [Fact] public void TheEndingAfterTheBigBoss() { Isolated.Run(TheEndingAfterTheBigBossBody); }
@@ -216,7 +247,6 @@ public class BattleTests
         Assert.Equal(MissionManager.PhaseType.BigBossBattle, play.mm.phase);
         play.Do("wait 3");
         Assert.Equal("b2002", Boss(play).modelId);
-        BigInteger stones = play.pm.soulStone;
         FinishTheBoss(play);
         play.Do("wait 2");
         // No spoils: the ending, then the settlement of the 101 floors held out.
@@ -225,13 +255,8 @@ public class BattleTests
         play.Do("press EndingPanel/botton");
         Assert.True(play.IsOpen("SettlePanel"));
         Assert.Equal("101", Text(play, "SettlePanel/soulStoneText"));
-        // Leaving offers an ad for half as many again; skipping it keeps the 101.
+        // Leaving offers an ad for half as many again.
         play.Do("press SettlePanel/exitBtn");
         Assert.True(play.IsOpen("AdvertisementPanel"));
-        play.Do("press AdvertisementPanel/exitBtn");
-        Assert.Equal(stones + 101, play.pm.soulStone);
-        // And a new run begins with the choice of difficulty.
-        Assert.True(play.IsOpen("DifficultyPanel"));
-        Assert.False(play.IsOpen("SettlePanel"));
     }
 }

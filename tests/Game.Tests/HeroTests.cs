@@ -66,7 +66,10 @@ public class HeroTests
         play.Do("press MainPanel/intoMainBtn");
         play.Do("press HeroPanel/equipPlaneBtn");
         play.Do("press parts1Box/EquipPlaneData(Clone)/btn");
-        Assert.Contains("EquipTipsPanel/equipTips/nameText: " + sword.name, play.Do("show"));
+        string tips = play.Do("show");
+        Assert.Contains("EquipTipsPanel/equipTips/nameText: " + sword.name, tips);
+        // The tip promises no gold: selling salvages the equipment into forging stuff.
+        Assert.Contains("EquipTipsPanel/equipTips/notesText: Lv.1\n", tips);
         play.Do("press EquipTipsPanel/equipBtn");
         Assert.Same(sword, play.pm.equipController.parts1);
         Assert.False(play.host.Find("parts1Box/EquipPlaneData(Clone)/sellBtn").activeSelf);

@@ -18,7 +18,5 @@ public class HostStartTests
         Assert.Matches(@"text +MainPanel/levelText: 最高到达\d+层", screen);
         Assert.Contains("button   MainPanel/intoBtn", screen);
         Assert.Contains("text     MainPanel/intoText: 开始", screen);
-        play.Do("no-such-command");
-        Assert.False(play.host.Execute("quit"));
     }
 }

@@ -3,7 +3,7 @@ using System.Numerics;
 using Xunit;
 
 /// <summary>
-/// The map's special nodes (jobs.md §3, jobs 19-23). A node is opened as the map's button does
+/// The map's special nodes. A node is opened as the map's button does
 /// (MapPanel.onBtnClick with a MapMissionData of its type, which MapMediator turns into
 /// MissionManager.Phase_MissionStart): the map rolls its nodes at random, so the test picks the type.
 /// </summary>
@@ -115,6 +115,14 @@ public class MapNodeTests
     static void SecretBody()
     {
         var play = Play.ToTheMap();
+        // Opened after a won battle (ended as its controller ends it): the pets fight no more.
+        play.Do("press MapPanel/box/battleSceneBtn(Clone)");
+        play.Do("press GuidePanel/battleGuide/exitBtn");
+        play.Do("wait 3");
+        play.mm.currentMission.onSceneComplete.Invoke();
+        play.Do("wait 3");
+        Assert.True(play.IsOpen("PostwarPanel"));
+        Assert.Equal(2, play.mm.missionProgress);
         play.Do("toggle HeroPanel/adventurePlaneBtn on");
         // Only stage 1 is unlocked on a new save.
         Assert.Contains("is not enabled", play.Do("press HeroPanel/adventurePlane/box/2"));
@@ -133,13 +141,17 @@ public class MapNodeTests
         play.Do("press BattleUIPanel/shootBtn");
         play.Do("wait 3");
         Assert.True(play.IsOpen("SpoilsPanel"));
+        // One set of spoils: an equipment, and at times a pet.
         Assert.Single(play.pm.equipList);
-        Assert.Equal(1, play.host.ui.spoilsPanel.box.transform.childCount);
+        Assert.Equal(1 + play.pm.petList.Count - 3, play.host.ui.spoilsPanel.box.transform.childCount);
         Assert.Equal(2, play.mm.unlockSecretSceneProgress);
         Assert.Equal(2, UnityEngine.PlayerPrefs.GetInt("UnlockSecretSceneProgress"));
-        // The stage ends as a node of the map does: the next floor's map.
-        Assert.Contains("MapPanel/currentMapLevelText: 第2关", play.Do("show"));
+        Assert.True(play.host.Find("HeroPanel/adventurePlane/box/2").GetComponent<UnityEngine.UI.Button>().interactable);
+        // The stage ends as a node of the map does: the next floor's map, once.
+        Assert.Contains("MapPanel/currentMapLevelText: 第3关", play.Do("show"));
         play.Do("press SpoilsPanel/enterBtn");
+        play.Do("wait 3");
         Assert.False(play.IsOpen("SpoilsPanel"));
+        Assert.Equal(3, play.mm.missionProgress);
     }
 }

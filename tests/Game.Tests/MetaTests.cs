@@ -22,7 +22,7 @@ public class MetaTests
         // Soul stones are what settling a run pays; 250 here. Each unlock costs 100 more than the last.
         play.pm.AddItem("1201", 250);
         play.Do("press MainPanel/storeBtn");
-        Assert.Contains("needText: <color=#000000>100</color> / 250（0 / 38）", play.Do("show"));
+        Assert.Contains("needText: <color=#000000>100</color> / 250（0 / 284）", play.Do("show"));
         play.Do("press storeSkillPlane/buyBtn");
         play.Do("press storeSkillPlane/1/itemBox/TreasureItem(Clone)#2/Icon");
         SelectTreasurePlane offer = um.storePanel.storeSkillPlane.buyTreasurePlane;
@@ -51,6 +51,22 @@ public class MetaTests
         play.Do("wait 0.2");
         Assert.Equal(3, TreasureManager.Instance.GetCountCurrent(TreasureManager.Instance.GetData("1")));
         Assert.Equal(150, (int)play.pm.soulStone);
+        Assert.False(um.storePanel.storeSkillPlane.isAuto);
+
+        // With the stones for the rest, the chest's own auto-buy takes each ability level by level up
+        // to its maximum (a pet or an artifact once), then stops with nothing left; so does the plane's.
+        play.pm.AddItem("1201", 4046250);
+        play.Do("press storePlane/box1/button");
+        play.Do("press storePlane/box1/oneenterBtn");
+        play.Do("wait 10");
+        Assert.False(um.storePanel.storePlane.isAuto);
+        Assert.Contains("countText: 284 / 284", play.Do("show"));
+        Assert.Equal(0, (int)play.pm.soulStone);
+        Assert.Equal(10, play.pm.GetUnlockSkillLevel(SkillManager.abilityList[0]));
+        play.Do("press storeSkillPlane/autoBuyBtn");
+        play.Do("press AdvertisementPanel/button");
+        play.Do("press AdvertisementPanel/button");
+        play.Do("wait 0.2");
         Assert.False(um.storePanel.storeSkillPlane.isAuto);
     }
 
@@ -109,7 +125,7 @@ public class MetaTests
             play.Do("press AlertPanel/okBtn");
         }
         // Two unlocks made the next one cost 300, more than the 200 stones: the buy is refused.
-        Assert.Contains("countText: 2 / 38", play.Do("show"));
+        Assert.Contains("countText: 2 / 284", play.Do("show"));
         play.Do("press luckDrawPlane/box1/enterBtn");
         Assert.False(offer.gameObject.activeSelf);
     }
@@ -250,37 +266,30 @@ public class MetaTests
         Assert.False(guides.petPlane1Guide.activeSelf);
     }
 
-    [Fact] public void AdRewardPaysWhenWatchedAndNotWhenClosed() { Isolated.Run(AdBody); }
+    [Fact] public void AdRewardPaysWhenWatched() { Isolated.Run(AdBody); }
     static void AdBody()
     {
         var play = new Play();
-        // The restart button settles the run; on "残酷" (difficulty 4) floor 1 gives 2 soul stones,
-        // and the ad offers half of them more.
+        // The restart button settles the run; on "残酷" (difficulty 4, 100 times the soul stones)
+        // floor 1 gives 100, and the ad offers half of them more. Closing it instead is RunStartTests.RestartARun's way.
         play.Do("press MainPanel/intoBtn");
-        foreach (bool watch in new[] { true, false })
-        {
-            play.Do("press DifficultyPanel/box4");
-            play.Do("press HeroPanel/setupBtn");
-            play.Do("press setupPlane/mainBtn");
-            play.Do("press MainPanel/agBtn");
-            play.Do("press AlertPanel/okBtn");
-            Assert.Contains("SettlePanel/soulStoneText: 2", play.Do("show"));
-            int before = (int)play.pm.soulStone;
-            play.Do("press SettlePanel/exitBtn");
-            string ad = play.Do("show");
-            Assert.Contains("AdvertisementPanel/rewardText: 额外获得: <color=#FF2200>1</color>", ad);
-            Assert.Contains("AdvertisementPanel/btnText: 观看视频", ad);
-            if (watch)
-            {
-                play.Do("press AdvertisementPanel/button");
-                Assert.Contains("AdvertisementPanel/btnText: 领取奖励", play.Do("show"));
-                Assert.Equal(1f, Time.timeScale);
-                play.Do("press AdvertisementPanel/button");
-            }
-            else play.Do("press AdvertisementPanel/exitBtn");
-            Assert.False(play.IsOpen("AdvertisementPanel"));
-            Assert.Equal(before + (watch ? 3 : 2), (int)play.pm.soulStone);
-            Assert.True(play.IsOpen("DifficultyPanel"));
-        }
+        play.Do("press DifficultyPanel/box4");
+        play.Do("press HeroPanel/setupBtn");
+        play.Do("press setupPlane/mainBtn");
+        play.Do("press MainPanel/agBtn");
+        play.Do("press AlertPanel/okBtn");
+        Assert.Contains("SettlePanel/soulStoneText: 100", play.Do("show"));
+        int before = (int)play.pm.soulStone;
+        play.Do("press SettlePanel/exitBtn");
+        string ad = play.Do("show");
+        Assert.Contains("AdvertisementPanel/rewardText: 额外获得: <color=#FF2200>50</color>", ad);
+        Assert.Contains("AdvertisementPanel/btnText: 观看视频", ad);
+        play.Do("press AdvertisementPanel/button");
+        Assert.Contains("AdvertisementPanel/btnText: 领取奖励", play.Do("show"));
+        Assert.Equal(1f, Time.timeScale);
+        play.Do("press AdvertisementPanel/button");
+        Assert.False(play.IsOpen("AdvertisementPanel"));
+        Assert.Equal(before + 150, (int)play.pm.soulStone);
+        Assert.True(play.IsOpen("DifficultyPanel"));
     }
 }

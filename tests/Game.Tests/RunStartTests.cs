@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The start of a run (jobs 1-7 of shared/gaps/jobs.md §3), continuing it after a restart of the program (34) and
-/// restarting it (35), played from the main panel.
+/// The start of a run, continuing it after a restart of the program and restarting it, played from
+/// the main panel.
 /// </summary>
 public class RunStartTests
 {
@@ -52,11 +52,13 @@ public class RunStartTests
         play.Do("press DifficultyPanel/left");
         play.Do("press DifficultyPanel/left");
         Assert.Equal("2500", Text(play, "DifficultyPanel/text"));
-        play.Do("press DifficultyPanel/box4");
-        Assert.Equal(4, play.mm.Difficulty);
-        Assert.Equal(100, play.mm.difficultyData.soul);
-        Assert.Equal(100, play.mm.difficultyData.exp);
-        Assert.Equal(4, PlayerPrefs.GetInt("Difficulty"));
+        // The free box hands on the value chosen; its data is that of the highest difficulty, 9.
+        play.Do("press DifficultyPanel/right");
+        play.Do("press DifficultyPanel/free");
+        Assert.Equal(2700, play.mm.Difficulty);
+        Assert.Equal(9, play.mm.difficultyData.difficulty);
+        Assert.Equal(1000, play.mm.difficultyData.soul);
+        Assert.Equal(2700, PlayerPrefs.GetInt("Difficulty"));
         Assert.False(play.IsOpen("DifficultyPanel"));
         Assert.True(play.IsOpen("PetBattlePanel"));
     }
@@ -118,13 +120,13 @@ public class RunStartTests
     {
         var play = ToEmbattle("box1");
         // More pets come from shops and spoils later in a run: the game's own call gives three to the bag.
-        foreach (string id in new[] { "379", "409", "284" }) play.pm.AddPet(id, 1);
+        foreach (string id in new[] { "379", "380", "284" }) play.pm.AddPet(id, 1);
         play.host.RunFrames(1);
         play.Do("drag PetBattlePanel/petBox/PetImageFrame(Clone) PetBattlePanel/petBattleRow1/1");
         play.Do("drag PetBattlePanel/petBox/PetImageFrame(Clone) PetBattlePanel/petBattleRow2/5");
         Assert.Equal("5/5", Text(play, "PetBattlePanel/battlePetCountText"));
         Assert.Equal("379", play.pm.petBattlePosition[new Vector2(1, 1)].modelId);
-        Assert.Equal("409", play.pm.petBattlePosition[new Vector2(5, 2)].modelId);
+        Assert.Equal("380", play.pm.petBattlePosition[new Vector2(5, 2)].modelId);
         // A sixth pet is refused: it stays in the bag.
         play.Do("drag PetBattlePanel/petBox/PetImageFrame(Clone) PetBattlePanel/petBattleRow3/1");
         Assert.False(play.pm.petList.Single(p => p.modelId == "284").isFight);
@@ -137,6 +139,8 @@ public class RunStartTests
         Assert.False(rested.isFight);
         Assert.Equal(new Vector2(2, 3), moved.battlePosition);
         Assert.Same(play.host.scene.petBottomRect.Find("2"), moved.transform.parent);
+        // No battle runs here: the pets and their skills do nothing.
+        play.Do("wait 3");
         play.Do("press PetBattlePanel/exitBtn");
         Assert.True(play.IsOpen("MapPanel"));
         Assert.Contains("\"x\":2,\"y\":3", PlayerPrefs.GetString(moved.id));
@@ -173,6 +177,10 @@ public class RunStartTests
     static void ContinueSecondStart(string dir, string map)
     {
         var play = new Play(dir);
+        // The main panel shows the saved run once the save is read.
+        Assert.Equal("最高到达1层", Text(play, "MainPanel/levelText"));
+        Assert.Equal("继续", Text(play, "MainPanel/intoText"));
+        Assert.True(play.host.Find("MainPanel/agBtn").activeSelf);
         play.Do("press MainPanel/intoBtn");
         Assert.True(play.IsOpen("MapPanel"));
         Assert.Equal(MissionManager.PhaseType.Map, play.mm.phase);
@@ -205,6 +213,7 @@ public class RunStartTests
         Assert.Equal(MissionManager.PhaseType.WarSettle, play.mm.phase);
         System.Numerics.BigInteger stones = play.pm.GetItemCount("1201");
         string shown = Text(play, "SettlePanel/soulStoneText");
+        Assert.Equal("70", shown); // 7 floors, 10 times on difficulty 2
         play.Do("press SettlePanel/exitBtn");
         play.Do("press AdvertisementPanel/exitBtn"); // skips the ad for half as many again
         Assert.Equal(stones + System.Numerics.BigInteger.Parse(shown), play.pm.GetItemCount("1201"));

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs after a battle (shared/gaps/jobs.md §3, 13-18).
+/// The jobs after a battle: the spoils, the skill pool, the artifact cards and the pets' exp.
 /// </summary>
 public class SpoilsTests
 {
@@ -137,6 +137,20 @@ public class SpoilsTests
         Assert.Equal(100, (int)play.pm.gold);
         Assert.Empty(play.pm.poolSkills);
         Assert.Contains("C510001", PlayerPrefs.GetString("CardSkill"));
+        // A card that reaches no new level still gives its exp, which a continued game keeps.
+        OfferCards(play, "C001001");
+        play.pm.AddGold(100);
+        Take(play, "", "passive", "levelupBtn");
+        Assert.Equal(2, passive.level);
+        Assert.Equal(100, (int)passive.exp);
+        Isolated.Run(ContinueWithTheExp, play.saveDir);
+    }
+    static void ContinueWithTheExp(string dir)
+    {
+        var play = new Play(dir);
+        Skill passive = Assert.Single(play.pm.skillCardController.passiveSkillList);
+        Assert.Equal(2, passive.level);
+        Assert.Equal(100, (int)passive.exp);
     }
 
     [Fact] public void RefreshAndRecastSpoils() { Isolated.Run(RefreshAndRecastSpoilsBody); }
