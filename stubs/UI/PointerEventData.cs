@@ -7,14 +7,5 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton
-        {
-            Left,
-            Right,
-            Middle
-        }
-
-        public Vector2 position;
-        public InputButton button;
     }
 }

@@ -5,7 +5,6 @@ namespace UnityEngine.UI
 {
     public class ScrollRect : UIBehaviour
     {
-        public RectTransform content;
         public bool horizontal = true;
         public bool vertical = true;
     }

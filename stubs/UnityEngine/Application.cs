@@ -13,7 +13,6 @@ namespace UnityEngine
         internal static void Raise(string condition, string stackTrace, LogType type) { logMessageReceived?.Invoke(condition, stackTrace, type); }
 
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isPlaying { get { return true; } }
         // The version of the program that runs the game.
         public static string version
         {
@@ -24,7 +23,6 @@ namespace UnityEngine
             }
         }
         public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar); } }
-        public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
     }
 
     // A phone screen held upright.
@@ -33,11 +31,6 @@ namespace UnityEngine
         public static int width { get; private set; } = 1080;
         public static int height { get; private set; } = 1920;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-        }
     }
 
     public static class SleepTimeout

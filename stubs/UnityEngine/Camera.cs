@@ -27,7 +27,6 @@ namespace UnityEngine
         }
 
         public string sortingLayerName { get; set; } = "Default";
-        public int sortingOrder { get; set; }
     }
 
     // Nothing is heard: the source keeps its settings and whether it is playing.
@@ -35,10 +34,8 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
-        public float volume { get; set; } = 1f;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
     }
 
     public class AudioListener : Behaviour

@@ -15,7 +15,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator routine;
         // The running routine on top; a yielded IEnumerator runs as a nested routine.
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal float waitUntil = float.NegativeInfinity;
@@ -26,7 +25,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.routine = routine;
             stack.Push(routine);
         }
     }

@@ -21,7 +21,7 @@ namespace UnityEngine
         {
             public MonoBehaviour target;
             public string method;
-            public float due, repeat;
+            public float due;
         }
 
         // Raised each frame after LateUpdate (DOTween moves its tweens here).
@@ -61,29 +61,6 @@ namespace UnityEngine
             Updating?.Invoke();
             RunDestroys();
             Input.EndFrame();
-        }
-
-        // Destroys every live object (OnDisable/OnDestroy run) and clears the engine state and the clock;
-        // assets (prefab templates) stay.
-        public static void Reset()
-        {
-            foreach (GameObject go in objects.ToArray())
-                if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
-            // Objects made by OnDestroy handlers meanwhile go without messages.
-            foreach (GameObject go in objects.ToArray())
-            {
-                foreach (Component c in go.components) c.destroyed = true;
-                go.destroyed = true;
-            }
-            objects.Clear();
-            behaviours.Clear();
-            colliders.Clear();
-            invokes.Clear();
-            coroutines.Clear();
-            destroyQueue.Clear();
-            Physics2D.Reset();
-            Time.Reset();
-            Input.Reset();
         }
 
         static bool Runs(MonoBehaviour m)
@@ -201,9 +178,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void AddInvoke(MonoBehaviour m, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour m, string method, float time)
         {
-            invokes.Add(new InvokeCall { target = m, method = method, due = Time.time + time, repeat = repeat });
+            invokes.Add(new InvokeCall { target = m, method = method, due = Time.time + time });
         }
 
         static void RunInvokes()
@@ -212,8 +189,7 @@ namespace UnityEngine
             {
                 if (call.target.destroyed) { invokes.Remove(call); continue; }
                 if (call.due > Time.time || !invokes.Contains(call)) continue;
-                if (call.repeat > 0f) call.due += call.repeat;
-                else invokes.Remove(call);
+                invokes.Remove(call);
                 MethodInfo method = Find(call.target.GetType(), call.method, null);
                 if (method == null) Debug.LogError("Trying to Invoke method: " + call.target.GetType().Name + "." + call.method + " couldn't be called.");
                 else Call(call.target, method, null);

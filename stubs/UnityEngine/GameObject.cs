@@ -15,16 +15,10 @@ namespace UnityEngine
         public int layer;
         public string tag { get; set; } = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         public GameObject(string name) : this(name, false) { }
 
         // An asset (a prefab template read from a file, or a placeholder) is not in the scene: no lifecycle
-        // message, no physics, not found by FindObjectOfType, kept by EngineLoop.Reset. Instantiate makes
-        // live copies of it.
+        // message, no physics, not found by FindObjectOfType. Instantiate makes live copies of it.
         internal readonly bool isAsset;
         internal GameObject(string name, bool asset)
         {
@@ -39,7 +33,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_Active; } }
         public bool activeInHierarchy { get { return m_Active && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); } }
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         // OnEnable/OnDisable (and Awake on first activation) run down the hierarchy.
         public void SetActive(bool value)
@@ -88,16 +81,10 @@ namespace UnityEngine
             return null;
         }
         public T[] GetComponents<T>() { return Collect<T>(this, false, false); }
-        public Component[] GetComponents(Type type) { return Collect<Component>(this, false, false, type); }
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             T[] all = Collect<T>(this, true, includeInactive);
             return all.Length > 0 ? all[0] : default(T);
-        }
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
-        {
-            Component[] all = Collect<Component>(this, true, includeInactive, type);
-            return all.Length > 0 ? all[0] : null;
         }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return Collect<T>(this, true, includeInactive); }
         public T GetComponentInParent<T>(bool includeInactive = false)

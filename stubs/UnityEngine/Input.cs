@@ -13,10 +13,8 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get; private set; }
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key) || down.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
 
@@ -26,14 +24,13 @@ namespace UnityEngine
             nextDown.Add(key);
             nextUp.Add(key);
         }
-        // A key held down (true) or let go (false): GetKey follows at once, GetKeyDown/GetKeyUp in the next frame.
+        // A key held down (true) or let go (false): GetKeyDown/GetKeyUp in the next frame.
         public static void SetKey(KeyCode key, bool pressed)
         {
             if (pressed && held.Add(key)) nextDown.Add(key);
             else if (!pressed && held.Remove(key)) nextUp.Add(key);
         }
-        // A click of a mouse button (0 left, 1 right, 2 middle), and a button held or let go.
-        public static void PressMouseButton(int button) { PressKey(KeyCode.Mouse0 + button); }
+        // A mouse button (0 left, 1 right, 2 middle) held or let go.
         public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
         // In screen pixels, (0, 0) at the bottom left.
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
@@ -50,16 +47,6 @@ namespace UnityEngine
         {
             down.Clear();
             up.Clear();
-        }
-
-        internal static void Reset()
-        {
-            held.Clear();
-            down.Clear();
-            up.Clear();
-            nextDown.Clear();
-            nextUp.Clear();
-            mousePosition = Vector3.zero;
         }
     }
 

@@ -9,12 +9,8 @@ namespace UnityEngine
         internal bool awoken, started, enabledCalled;
 
         // Calls the parameterless method methodName after time seconds of game time.
-        public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, 0f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
+        public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time); }
         public void CancelInvoke() { EngineLoop.invokes.RemoveAll(i => i.target == this); }
-        public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-        public bool IsInvoking() { return EngineLoop.invokes.Exists(i => i.target == this); }
-        public bool IsInvoking(string methodName) { return EngineLoop.invokes.Exists(i => i.target == this && i.method == methodName); }
 
         // The routine runs at once up to its first yield, then from the engine loop.
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -35,17 +31,5 @@ namespace UnityEngine
             routine.done = true;
             EngineLoop.coroutines.Remove(routine);
         }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in EngineLoop.coroutines.ToArray())
-                if (c.owner == this && c.routine == routine) StopCoroutine(c);
-        }
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in EngineLoop.coroutines.ToArray())
-                if (c.owner == this) StopCoroutine(c);
-        }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
     public class PhysicsMaterial2D : Object
     {
         public PhysicsMaterial2D() { }
-        public PhysicsMaterial2D(string name) { this.name = name; }
         public float bounciness { get; set; }
         public float friction { get; set; } = 0.4f;
     }
@@ -24,15 +23,9 @@ namespace UnityEngine
         [NonSerialized] Vector2 m_Velocity, m_Force;
 
         public Vector2 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
-        public float angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public float gravityScale { get; set; } = 1f;
         public RigidbodyType2D bodyType { get; set; }
-        public bool isKinematic
-        {
-            get { return bodyType == RigidbodyType2D.Kinematic; }
-            set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-        }
         public PhysicsMaterial2D sharedMaterial { get; set; }
 
         // An impulse changes the velocity at once; a force acts over the next physics step.
@@ -127,9 +120,7 @@ namespace UnityEngine
         public Collider2D collider { get; }
         public Collider2D otherCollider { get; }
         public Vector2 relativeVelocity { get; }
-        public Rigidbody2D rigidbody { get { return collider.attachedRigidbody; } }
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     // The physics step runs once per fixed step, after FixedUpdate:
@@ -147,12 +138,11 @@ namespace UnityEngine
     public static class Physics2D
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = ~0;
 
         public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
 
         // Layers that don't touch each other (the project's layer collision matrix, set by the host: all
-        // touch by default; EngineLoop.Reset keeps it, like gravity).
+        // touch by default).
         static readonly int[] ignoredLayers = new int[32];
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
@@ -185,8 +175,6 @@ namespace UnityEngine
             public bool Equals((Collider2D, Collider2D) x, (Collider2D, Collider2D) y) { return ReferenceEquals(x.Item1, y.Item1) && ReferenceEquals(x.Item2, y.Item2); }
             public int GetHashCode((Collider2D, Collider2D) p) { return RuntimeHelpers.GetHashCode(p.Item1) * 31 + RuntimeHelpers.GetHashCode(p.Item2); }
         }
-
-        internal static void Reset() { contacts.Clear(); }
 
         internal static void Step(float dt)
         {
@@ -336,25 +324,11 @@ namespace UnityEngine
         // The project's layers: Unity's built-in ones, then from 8 the game's.
         static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "Player", "Pet", "Monster", "Obstacle" };
 
-        public int value { get; set; }
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
-
         public static int NameToLayer(string layerName)
         {
             int i = Array.IndexOf(names, layerName);
             return string.IsNullOrEmpty(layerName) ? -1 : i;
         }
         public static string LayerToName(int layer) { return layer >= 0 && layer < names.Length ? names[layer] : ""; }
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string n in layerNames)
-            {
-                int layer = NameToLayer(n);
-                if (layer >= 0) mask |= 1 << layer;
-            }
-            return mask;
-        }
     }
 }

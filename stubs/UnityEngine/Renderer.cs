@@ -7,14 +7,12 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled { get; set; } = true;
-        public int sortingOrder { get; set; }
     }
 
     public class SpriteRenderer : Renderer
     {
         Vector2? m_Size;
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
         // The sprite's size in world units, unless a size was set.
         public Vector2 size
         {
@@ -33,7 +31,6 @@ namespace UnityEngine
             set { Array.Resize(ref m_Positions, Math.Max(0, value)); }
         }
         public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
-        public Vector3 GetPosition(int index) { return m_Positions[index]; }
     }
 
     // Nothing is emitted: the system keeps its settings and its timeline (plays on awake, emits for duration
@@ -83,8 +80,6 @@ namespace UnityEngine
             readonly ParticleSystem system;
             internal MainModule(ParticleSystem system) { this.system = system; }
             public bool loop { get { return system.m_Loop; } set { system.m_Loop = value; } }
-            public bool playOnAwake { get { return system.m_PlayOnAwake; } set { system.m_PlayOnAwake = value; } }
-            public float duration { get { return system.m_Duration; } set { system.m_Duration = value; } }
             public MinMaxGradient startColor { get { return system.m_StartColor; } set { system.m_StartColor = value.color; } }
         }
 

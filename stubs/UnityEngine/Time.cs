@@ -14,20 +14,11 @@ namespace UnityEngine
         public static float fixedTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 1f / 3f;
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static int frameCount { get; internal set; }
         public static float timeScale
         {
             get { return m_TimeScale; }
             set { m_TimeScale = value < 0f ? 0f : value; }
-        }
-
-        internal static void Reset()
-        {
-            deltaTime = time = unscaledDeltaTime = unscaledTime = fixedTime = 0f;
-            frameCount = 0;
-            m_TimeScale = 1f;
-            fixedDeltaTime = 0.02f;
         }
     }
 }
