@@ -337,6 +337,7 @@ public class Scene : MonoBehaviour
 
     private void OnDestroy()
     {
+        PlayerManager.Instance.onDead.RemoveListener(SceneFail);
         foreach (Transform ball in ballBox)
         {
             // Every child of ballBox must hold a BaseBall somewhere below it; a ball already back in

@@ -504,10 +504,10 @@ public class Skill : SkillModel
             leave = g => unhooks.ForEach(unhook => { unhook(); m_Unhook.Remove(unhook); });
             m.onDisable.AddListener(leave);
         });
-        // A monster's skills go when it leaves the mission, which disables it as well.
+        // A monster's skills lose their hooks when it leaves the mission, which disables it too.
         if (role is Monster)
         {
-            UnityAction<GameProp> leave = g => c.RemoveSkill(this);
+            UnityAction<GameProp> leave = g => { m_Unhook.ForEach(unhook => unhook()); m_Unhook.Clear(); };
             role.onDisable.AddListener(leave);
             m_Unhook.Add(() => c.role.onDisable.RemoveListener(leave));
         }
