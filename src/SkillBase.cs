@@ -507,7 +507,7 @@ public class Skill : SkillModel
         // A monster's skills lose their hooks when it leaves the mission, which disables it too.
         if (role is Monster)
         {
-            UnityAction<GameProp> leave = g => { m_Unhook.ForEach(unhook => unhook()); m_Unhook.Clear(); };
+            UnityAction<GameProp> leave = g => Unhook();
             role.onDisable.AddListener(leave);
             m_Unhook.Add(() => c.role.onDisable.RemoveListener(leave));
         }
@@ -539,16 +539,21 @@ public class Skill : SkillModel
 
     public virtual void Init() { }
 
-    /// <summary>
-    /// Unhooks the listeners and undoes every change the skill made.
-    /// </summary>
-    public virtual void Destroy()
+    void Unhook()
     {
         foreach (Action unhook in m_Unhook)
         {
             unhook();
         }
         m_Unhook.Clear();
+    }
+
+    /// <summary>
+    /// Unhooks the listeners and undoes every change the skill made.
+    /// </summary>
+    public virtual void Destroy()
+    {
+        Unhook();
         if (m_ChangeController != null) m_ChangeController.onUpdate.RemoveListener(m_OnChangeUpdate);
         m_ChangeController = null;
         if (m_ChannelTime > 0)
