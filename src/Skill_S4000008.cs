@@ -20,7 +20,7 @@ public class Skill_S4000008 : Skill
     /// <summary>
     /// Extends the stun buff's remaining time when the target has Frost.
     /// </summary>
-    protected override void OnUseBuffDefense(Buff buff)
+    protected override void OnUseBuffStun(Buff buff)
     {
         if (Buff.HasBuffEffect(buff.sufferRole, BuffEffectType.Frost))
         {

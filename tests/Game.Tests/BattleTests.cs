@@ -185,6 +185,18 @@ public class BattleTests
         }
         Assert.Equal(1, play.pm.player.buffController.buffList.Count(b => b.skill == container));
         Assert.True(frozen.property.moveSpeed.value < frozen.property.moveSpeed.baseValue);
+        // 大棒棒 lengthens a stun the hero gives to a frosted monster by 2 s; a defence buff is no stun.
+        Buff Give(System.Action<Buff> set)
+        {
+            var buff = new Buff(container, 1f);
+            set(buff);
+            frozen.mainBody.buffController.AddBuff(buff);
+            return buff;
+        }
+        Assert.Equal(1f, Give(b => b.SetStun()).currentTime);
+        play.pm.skillArtifactController.AddSkill("S4000008", 1);
+        Assert.Equal(3f, Give(b => b.SetStun()).currentTime);
+        Assert.Equal(1f, Give(b => b.SetDefense(-100)).currentTime);
     }
 
     [Fact] public void DeathLeadsToTheSettlement() { Isolated.Run(DeathLeadsToTheSettlementBody); }
