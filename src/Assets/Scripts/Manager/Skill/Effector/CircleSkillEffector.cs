@@ -171,7 +171,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                         OnTimeFrameHurt(body);
                         if (isGravitation)
                         {
-                            if (!body.role.HasImmune(RoleLimitType.Irresistible) || !body.role.HasImmune(RoleLimitType.Move))
+                            if (!body.role.HasImmune(RoleLimitType.Irresistible) && !body.role.HasImmune(RoleLimitType.Move))
                             {
                                 // A role that already has a MovePoint is skipped, so overlapping
                                 // zones never stack pulls on the same role.
