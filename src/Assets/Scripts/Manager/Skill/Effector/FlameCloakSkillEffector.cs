@@ -50,8 +50,8 @@ namespace Assets.Scripts.Manager.Skill.Effector
             // lost. With interval 1 and 0.4 s frames, ticks land every 1.2 s.
             if (cycleCurrentTime >= interval)
             {
-                // The hit radius is fixed at 10; range only appears in the tip text.
-                skill.Hurt(skill.role.transform.position, 10, skill.role.enemy, value, 0, 0);
+                // The hit radius is the configured range shown in the tip text.
+                skill.Hurt(skill.role.transform.position, range, skill.role.enemy, value, 0, 0);
                 cycleCurrentTime = 0;
             }
         }
