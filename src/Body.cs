@@ -103,11 +103,11 @@ public class Body : MonoBehaviour, ILimit {
         LoopHP();
         if (role) {
             m_CurCureTime += Time.deltaTime;
-            // Healing fires once per m_CureTime seconds and only when cureMP is non-zero, even
-            // though it adds cureHP and cureRateHP.
+            // Healing fires once per m_CureTime seconds and only when cureHP or cureRateHP is
+            // non-zero.
             if (m_CurCureTime >= m_CureTime) {
                 m_CurCureTime = 0;
-                if (role.property.cureMP.value != 0) {
+                if (role.property.cureHP.value != 0 || role.property.cureRateHP.value != 0) {
                     CureHandle();
                 }
             }
