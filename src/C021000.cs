@@ -205,12 +205,13 @@ public class Skill_C021003 : Skill_C021002
     {
         base.PropertyHandle();
         K("radius").baseValue = 10f;
-        // The subclasses change radius and boom radius without running the boom Init again, so the
-        // explosion keeps the values from the parent's call.
+        // The subclasses change radius and boom radius after the parent's call, so the boom Init
+        // runs again once the values are final.
         K("attack").baseValue = 0.8f + level * 1.5f;
         K("boomRadius").baseValue = 6;
         // Defense falls with level, e.g. level 5 gives -15.
         K("defense").baseValue = -10 - level;
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
     }
 }
 
@@ -233,6 +234,7 @@ public class Skill_C021004 : Skill_C021003
         K("attack").baseValue = 0.8f + level * 2f;
         K("boomRadius").baseValue = 7;
         K("defense").baseValue = -20 - level * 2;
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
     }
 }
 
@@ -256,6 +258,7 @@ public class Skill_C021005 : Skill_C021003
         K("attack").baseValue = 0.8f + level * 2.5f;
         K("boomRadius").baseValue = 8;
         K("defense").baseValue = -30 - level * 3;
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
     }
 }
 
