@@ -92,6 +92,7 @@ public class Skill_C022002 : Skill_C022001
         base.PropertyHandle();
         K("Stuntime").baseValue = 4;
         K("blastAttack").baseValue = 0.5f + this.level * 0.3f;
+        SE.repelBlast.Init(K("blastAttack").value, K("Stuntime").value, 15f);
     }
 
 }
