@@ -198,9 +198,9 @@ public class Skill_C025003 : Skill_C025002
         // With no allies alive, the redirected share simply disappears.
         if (list.Count > 0)
         {
-            // What is split is the remaining attack (600 in the example), not the redirected part.
-            // Integer division drops the remainder, e.g. 600 / 7 = 85 each.
-            a = data.attack / list.Count;
+            // What is split is the redirected part (400 in the example).
+            // Integer division drops the remainder, e.g. 400 / 7 = 57 each.
+            a = a / list.Count;
             foreach (var item in list)
             {
                 // The split damage goes through the allies' normal Hurt, with the original
