@@ -92,9 +92,9 @@ public class CardManager : MonoSingleton<CardManager>
             // grade.
             if (card.maxLevel == 5 || card.grade == 5)
             {
-                // This test is negated, unlike the other grades, so grade 5 takes cards the player
-                // does not own under the HasCard rule.
-                if (!HasCard(card, 5))
+                // This test matches the other grades, so grade 5 takes cards that pass the HasCard
+                // rule.
+                if (HasCard(card, 5))
                 {
                     card5s.Add(card);
                 }
