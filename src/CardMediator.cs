@@ -80,6 +80,6 @@ public class CardMediator : Mediator
         card.role = pm.player;
         card.Dress();
         um.ClosePanel(um.cardPanel);
-        action.Invoke();
+        action?.Invoke();
     }
 }
