@@ -63,6 +63,7 @@ public class Drop : MonoBehaviour
 
     private void OnMouseClickHandle(GameImage image)
     {
+        CancelInvoke("GetDrop");
         GetDrop();
         
     }

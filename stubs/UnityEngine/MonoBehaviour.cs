@@ -11,6 +11,7 @@ namespace UnityEngine
         // Calls the parameterless method methodName after time seconds of game time.
         public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time); }
         public void CancelInvoke() { EngineLoop.invokes.RemoveAll(i => i.target == this); }
+        public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
 
         // The routine runs at once up to its first yield, then from the engine loop.
         public Coroutine StartCoroutine(IEnumerator routine)
