@@ -111,6 +111,7 @@ public class EquipPlane : MonoBehaviour
                 GameObject.Destroy(trans.gameObject);
 
         }
+        equipDataList.RemoveAll(d => d.equip == equip);
     }
 
     public void RemoveEquip(Equip[] list)
