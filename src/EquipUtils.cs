@@ -245,7 +245,7 @@ public class EquipUtils
             // attributes.Count. Removing the chosen entry keeps one item from rolling the same
             // attribute twice.
             int index = UnityEngine.Random.Range(0, attributes.Count);
-            if (index != 0)
+            if (attributes.Count > 0)
             {
                 inevitable.Add(attributes[index]);
                 attributes.RemoveAt(index);
@@ -280,11 +280,11 @@ public class EquipUtils
         //随机生成属性Id
         List<int> list = new List<int>();
         // Same draw as EquipToAttributesHandle, with no fixed attribute. With count 10 there are
-        // at most 9 talent attributes, and each draw of index 0 lowers that.
+        // at most 9 talent attributes.
         for (int i = 1; i < count; i++)
         {
             int index = UnityEngine.Random.Range(0, attributes.Count);
-            if (index != 0)
+            if (attributes.Count > 0)
             {
                 list.Add(attributes[index]);
                 attributes.RemoveAt(index);
@@ -666,16 +666,18 @@ public class EquipUtils
                 {
 
                     // This is the base value before the 0–20% roll and the grade multiplier. A
-                    // stored value below it, or above 1.2 times it, or an equip level above the
-                    // player's, gets the plain base value with no grade multiplier. Example: base
-                    // 1000 keeps stored values from 1000 up to about 1200.
+                    // stored value below it times the lowest grade multiplier, or above 1.2 times
+                    // it times the highest, or an equip level above the player's, gets the base
+                    // value times the lowest grade multiplier.
                     BigInteger value = BigIntegerUtils.Exponential(equip.level,
                   Constant.equipAttackBase, Constant.equipAttackGrowth) + equip.level;
 
                     BigInteger value2 = BigInteger.Parse(atts[1]);
-                    if (value.M(1.2f) < value2 || value > value2 || equip.level > PlayerManager.Instance.player.level)
+                    float mMin = GradeMultiplierBound(equip.grade, false);
+                    float mMax = GradeMultiplierBound(equip.grade, true);
+                    if (value.M(1.2f * mMax) < value2 || value.M(mMin) > value2 || equip.level > PlayerManager.Instance.player.level)
                     {
-                        data.SetRoleProperty(atts[0], value);
+                        data.SetRoleProperty(atts[0], value.M(mMin));
                         b = true;
                     }
                     else
@@ -686,16 +688,16 @@ public class EquipUtils
                 else if (atts[0] == "maxHP" && atts.Length > 2 && atts[2] == "big" && atts[2] != "true")
                 {
 
-                    // Same check as attack but with the HP constants and level*10 added. Grade 2
-                    // and higher values from GetEquipBigInteger are multiplied by grade, so they
-                    // fall outside this window and get reset.
+                    // Same check as attack but with the HP constants and level*10 added.
                     BigInteger value = BigIntegerUtils.Exponential(equip.level,
                   Constant.equipHPBase, Constant.equipHPGrowth) + equip.level * 10;
 
                     BigInteger value2 = BigInteger.Parse(atts[1]);
-                    if (value.M(1.2f) < value2 || value > value2 || equip.level > PlayerManager.Instance.player.level)
+                    float mMin = GradeMultiplierBound(equip.grade, false);
+                    float mMax = GradeMultiplierBound(equip.grade, true);
+                    if (value.M(1.2f * mMax) < value2 || value.M(mMin) > value2 || equip.level > PlayerManager.Instance.player.level)
                     {
-                        data.SetRoleProperty(atts[0], value);
+                        data.SetRoleProperty(atts[0], value.M(mMin));
                         b = true;
                     }
                     else
@@ -874,6 +876,18 @@ public class EquipUtils
     {
         return MakeEquip(JsonUtility.FromJson<EquipVO>(code));
 
+    }
+
+    /// <summary>
+    /// Lowest or highest grade multiplier that GetEquipBigInteger can apply.
+    /// </summary>
+    static float GradeMultiplierBound(int g, bool upper)
+    {
+        if (g == 6)
+        {
+            return upper ? 10f : 6f;
+        }
+        return g >= 2 && g <= 5 ? g : 1f;
     }
 
 
@@ -1361,7 +1375,7 @@ public class EquipUtils
             {
                 if (equip.propertyDictionary.ContainsKey(s))
                 {
-                    st += SP(equip.propertyDictionary[s], 0, s1);
+                    st += r ? SP(equip.propertyDictionary[s], 0, s1) : S(equip.propertyDictionary[s], 0, s1);
                 }
                 return st;
             }
@@ -1909,6 +1923,14 @@ public class EquipUtils
                 break;
             case attackSpeedPet://宠物百分比攻速
                 value = Random.Range(0.05f, 0.2f);
+                if (type == "max")
+                {
+                    return 0.2f;
+                }
+                if (type == "min")
+                {
+                    return 0.05f;
+                }
                 break;
             case ballLifePet://宠物增加弹球次数
                 value = Random.Range(1, 5);
