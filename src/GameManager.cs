@@ -59,8 +59,8 @@ public class GameManager : MonoSingleton<GameManager>
         dm = SetupManager.Instance;
         gm = GuideManager.Instance;
 
-        // This key is written before the migration's DeleteAll. The migration does not write it
-        // back, so a save without the migration marker gets a new account id on its next start.
+        // This key is written before the migration's DeleteAll. The migration writes it back, so
+        // the account id is kept across the migration.
         if (!PlayerPrefs.HasKey("accounts"))
         {
             accounts = NumberUtils.GuidTo16String();
@@ -88,9 +88,20 @@ public class GameManager : MonoSingleton<GameManager>
         backups.Add("PoolSkillSpoils", PlayerPrefs.GetString("PoolSkillSpoils"));
 
         // Everything the migration keeps must be copied out before this wipe; any key not
-        // rewritten below is lost, including the tutorial flags read by ReadGuide and "accounts",
-        // which Init wrote earlier.
+        // rewritten below is lost.
         PlayerPrefs.DeleteAll();
+
+        PlayerPrefs.SetString("accounts", accounts);
+        PlayerPrefs.SetString("Gold", pm.gold.ToString());
+        PlayerPrefs.SetFloat("MP", pm.player.mpController.mp);
+        PlayerPrefs.SetString("HP", pm.player.mainBody.hp.ToString());
+        PlayerPrefs.SetInt("UnlockSecretSceneProgress", mm.unlockSecretSceneProgress);
+        if (gm.battleGuide) PlayerPrefs.SetInt("BattleGuide", 1);
+        if (gm.skillSpoilsGuide) PlayerPrefs.SetInt("SkillSpoilsGuide", 1);
+        if (gm.petPlane1Guide) PlayerPrefs.SetInt("PetPlane1Guide", 1);
+        if (gm.petPlane2Guide) PlayerPrefs.SetInt("PetPlane2Guide", 1);
+        if (gm.petPlane3Guide) PlayerPrefs.SetInt("PetPlane3Guide", 1);
+        if (gm.talentGuide) PlayerPrefs.SetInt("TalentGuide", 1);
 
         // The marker is written first so OnReadComplete skips the migration on every later start;
         // it is only one key, so Save is never called here and the rewrite is kept only when
@@ -559,12 +570,13 @@ public class GameManager : MonoSingleton<GameManager>
             return;
         }
 
-        // The step runs before it is removed, so a step that throws stays at the head and is
-        // retried on every later frame; the read never completes.
+        // The step is removed before it runs, so a step that throws is not retried and the read
+        // still completes.
         if (actionList.Count > 0)
         {
-            actionList[0]();
+            Action step = actionList[0];
             actionList.RemoveAt(0);
+            step();
             return;
         }
 
