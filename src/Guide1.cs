@@ -6,18 +6,25 @@ public class Guide1 : BaseGuide
     public GameObject step2;
 
     /// <summary>
-    /// The first level change of any kind ends this guide.
+    /// The first level change of any kind while the guide is shown ends it.
     /// </summary>
-    void Start()
+    void OnEnable()
     {
-        Singleton<PlayerManager>.Instance.onLevelChange.AddListener(() => {
+        Singleton<PlayerManager>.Instance.onLevelChange.AddListener(OnLevelChange);
+    }
 
-            gameObject.SetActive(false);
+    private void OnLevelChange()
+    {
+        gameObject.SetActive(false);
 
-            IsComplete = true;
+        IsComplete = true;
 
-            onComplete.Invoke();
-        });
+        onComplete.Invoke();
+    }
+
+    void OnDisable()
+    {
+        Singleton<PlayerManager>.Instance.onLevelChange.RemoveListener(OnLevelChange);
     }
 
     void Update()
