@@ -107,8 +107,8 @@ public class InheritSkillPanel : BasePanel
     }
 
     /// <summary>
-    /// Fills the quota with passive skills first, then active ones; empty slots don't count and a
-    /// locked skill can still be picked.
+    /// Fills the quota with passive skills first, then active ones; empty slots and locked skills
+    /// don't count and are not picked.
     /// </summary>
     void AutoInherit()
     {
@@ -116,7 +116,7 @@ public class InheritSkillPanel : BasePanel
         int selection = 0;
         foreach (var v in skillSpoilsBox.passiveSkillList)
         {
-            if (v.skill == null)
+            if (v.skill == null || v.isLock)
             {
                 continue;
             }
@@ -132,7 +132,7 @@ public class InheritSkillPanel : BasePanel
 
         foreach (var v in skillSpoilsBox.activeSkillList)
         {
-            if (v.skill == null)
+            if (v.skill == null || v.isLock)
             {
                 continue;
             }
