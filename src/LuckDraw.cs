@@ -151,6 +151,7 @@ public class LuckDraw : MonoBehaviour
                 _speed = 0;//-速度归零
                 // Throws if nothing is subscribed to eventColor.
                 eventColor(qdcolor);
+                _endCount = 78;
             }
         }
         else
