@@ -88,7 +88,7 @@ public class MainMediator : Mediator
         // Picks the first floor of the last full block of five: 23 gives 20+1 = 21, 25 gives 25-4
         // = 21.
         progress = mm.highestProgress - mm.highestProgress % 5;
-        progress += progress % 5 == 0 ? -4 : 1;
+        progress += mm.highestProgress % 5 == 0 ? -4 : 1;
         // A highest value of 0 would give -4, so the start is clamped to 1.
         if (progress <= 0)
         {
