@@ -142,7 +142,7 @@ public class MissionManager : MonoSingleton<MissionManager>
         if (role.attackPoint == Vector3.zero)
         {
             Vector3 currentPosition;
-            if (role.attackController == null || (role.attackController != null && role.attackController.shootPointRect))
+            if (role.attackController == null || (role.attackController != null && !role.attackController.shootPointRect))
             {
                 currentPosition = role.transform.parent.TransformPoint(role.transform.localPosition);
             }
