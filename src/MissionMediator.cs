@@ -40,6 +40,7 @@ public class MissionMediator : Mediator
 
     new void Update()
     {
+        LoopPet();
     }
 
     /// <summary>
@@ -139,6 +140,7 @@ public class MissionMediator : Mediator
             um.battlePetPanel.petLine.petTransform = currentPetImage.GetComponent<RectTransform>();
 
             downBattlePet = true;
+            downBoxPet = false;
         });
     }
 
