@@ -48,6 +48,7 @@ public class Pet : Role
             //如果是章节奖励则需要取随机
             if (SkillManager.skillDictionary[value].chest == 1)
             {
+                if (!HasSkillData()) continue;
                 do { } while (!GetSkillData());
 
                 skills.Add(randomSkillId);
@@ -267,6 +268,24 @@ public class Pet : Role
     }
 
 
+    /// <summary>
+    /// 是否还有可随机的宠物技能
+    /// </summary>
+    private bool HasSkillData()
+    {
+        foreach (string value in SkillManager.petList) {
+            if (!SkillManager.skillDictionary.ContainsKey(value)) continue;
+            SkillData data = SkillManager.skillDictionary[value];
+            if (data.prepose != "" && (data.chest == 1 || skillController.GetSkills(data.prepose) == null)) continue;
+            bool owned = false;
+            foreach (Skill s in skillController.skillList) {
+                if (s.id == data.id) { owned = true; break; }
+            }
+            if (!owned) return true;
+        }
+        return false;
+    }
+
     public void RandomSkill()
     {
         int addCount = 0;
@@ -278,6 +297,7 @@ public class Pet : Role
             int i = 0;
             while (i < v)
             {
+                if (!HasSkillData()) break;
                 do { } while (!GetSkillData());
 
                 skills.Add(randomSkillId);
