@@ -81,11 +81,12 @@ public class Player : Role
     public override int level
     {
         set {
-            // A capped value sets only the field, leaving model.level at its previous value;
+            // A capped value stores the maximum level in both the field and model.level;
             // bodies, listeners and needExp still refresh.
             if (value > Constant.playerMaxLevel)
             { 
                 m_Level = (int)Constant.playerMaxLevel;
+                model.level = m_Level;
             }
             else
             {
