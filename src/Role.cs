@@ -112,6 +112,7 @@ public class Role : GameProp, IExperience, ILimit {
         buffController = new BuffController(this);
         equipController = new EquipController(this);
 
+        skillControllerList.Clear();
         skillControllerList.Add(skillController);
         skillControllerList.Add(skillEquipController);
 
@@ -410,7 +411,7 @@ public class Role : GameProp, IExperience, ILimit {
 
     public Vector3 point {
         get {
-            Vector3 localPoint = transform.TransformPoint(transform.position);
+            Vector3 localPoint = transform.position;
             Vector3 point = transform.parent.InverseTransformPoint(localPoint);
             return point;
         }
