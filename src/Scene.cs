@@ -365,12 +365,12 @@ public class Scene : MonoBehaviour
                     SceneOver();
                 }
 
-                bool sleep = false;
+                bool sleep = ballList.Count > 0;
                foreach (BaseBall b in ballList)
                 {
-                    // Every entry must be a Ball, or the cast throws. sleep ends up holding only
-                    // the last ball's value.
-                    sleep = ((Ball)b).isSleeping;
+                    // Every entry must be a Ball, or the cast throws. sleep stays true only if
+                    // every ball is sleeping.
+                    sleep = sleep && ((Ball)b).isSleeping;
                 }
                 if (presetLife <= 0 && sleep)
                 {
