@@ -22,8 +22,7 @@ public class FarmSceneController : SceneController
     }
 
     /// <summary>
-    /// The timer reports 0 and then -1; only the first ends the stage, and stopping the timer
-    /// keeps the second from coming.
+    /// Only the first call ends the stage, and stopping the timer keeps another from coming.
     /// </summary>
     protected override void MissionTimeOverHandle()
     {

@@ -549,8 +549,8 @@ public class SceneController : MonoBehaviour
 
     protected IEnumerator StartMissionTimeHandle()
     {
-        // At zero the loop makes one more pass, so the time-over handler runs at 0 and again at
-        // -1, then the loop ends.
+        // The time-over handler runs once, when the count first reaches zero or below, and then
+        // the loop ends.
         while (currentMissionTime >= 0)
         {
             yield return new WaitForSeconds(1);
@@ -558,8 +558,10 @@ public class SceneController : MonoBehaviour
             if (currentMissionTime <= 0)
             {
                 MissionTimeOverHandle();
+                scene.onMissionTime.Invoke(currentMissionTime);
+                yield break;
             }
-            // Listeners also get the value after it goes negative.
+            // Listeners get each value as it counts down.
             scene.onMissionTime.Invoke(currentMissionTime);
         }
     }
