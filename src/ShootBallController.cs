@@ -72,11 +72,6 @@ public class ShootBallController : AttackController
             role.animeImage.Attack();
         }
 
-        ball.onDead.AddListener(value =>
-        {
-            onBallDead.Invoke(ball);
-        });
-
         onAttackAtfer.Invoke();
         //shoot show
         onShoot.Invoke(ball);
