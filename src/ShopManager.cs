@@ -185,7 +185,7 @@ public class ShopManager : Singleton<ShopManager>
             if (grade > 4)
             {
                 //超出4阶， 每阶按照相应比例降低6、7卡出现率，增加高阶卡出现率
-                for (int i = 0; i < 20; i++)
+                for (int i = 0; i < 20 && i <= grade - 5; i++)
                 {
                     card1Rate = 0.55f - i * 0.02f;
                     card2Rate = 0.75f - i * 0.02f;
