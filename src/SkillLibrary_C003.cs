@@ -400,7 +400,7 @@ public class Skill_C005001 : Skill
     {
         K(K_AttackHitPR).baseValue = 0.2f;
         //攻击
-        K("count_m").baseValue = 4f; K("attack").baseValue = level * 0.02f + 1f;
+        K("count_m").baseValue = 4f; K("attack_m").baseValue = level * 0.02f + 1f;
         K("criticalChance_m").baseValue = 0f; K("criticalDamage_m").baseValue = 0f;
         K("life_m").baseValue = 1f;
         //攻击死亡
@@ -467,7 +467,7 @@ public class Skill_C005003 : Skill_C005002
         // here, so they stay at 1.
         K(K_AttackHitPR).baseValue = 0.2f;
         //攻击
-        K("count_m").baseValue = 5f; K("attack").baseValue = level * 0.15f + 1.5f;
+        K("count_m").baseValue = 5f; K("attack_m").baseValue = level * 0.15f + 1.5f;
         K("criticalChance_m").baseValue = 0f; K("criticalDamage_m").baseValue = 0f;
         //攻击死亡
         K(K_BallDeadPR).baseValue = 1;
@@ -555,6 +555,7 @@ public class Skill_C006002 : Skill_C006001
         base.PropertyHandle();
         K("count1").baseValue = 6f;
         K("attack1").baseValue = level * 0.2f + 1f;
+        SE.split.Init((int)K("count1").value, K("attack1").value, K("criticalChance1").value, K("criticalDamage1").value, (int)K("life1").value);
         //冻结
         K("blastTime").baseValue = 3f;
         K("blastPr").baseValue = 0.15f;
@@ -737,10 +738,12 @@ public class Skill_C007104 : Skill_C007103
         K("pr").baseValue = 0.03f;
         K("boomRadius").baseValue = 8.5f;
         K("boomAttack").baseValue = level * 0.1f + 1f;
-        // At level 2 this gives -10 - 30 = -40 defense. The boom is not re-inited here, so SE.boom
-        // keeps the radius and attack from the parent's Init.
+        // At level 2 this gives -10 - 30 = -40 defense. The boom and the ball are re-inited here,
+        // so they take this tier's radius and attacks.
         K("defense").baseValue = -10 - level * 15;
         K("defensetime").baseValue = 5f;
+        SE.infiniteBall.Init(K("attack1").value, K("criticalChance1").value, K("criticalDamage1").value);
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
     }
 }
 
@@ -757,6 +760,8 @@ public class Skill_C007105 : Skill_C007104
         K("boomAttack").baseValue = level * 0.15f + 1f;
         K("defense").baseValue = -10 - level * 20;
         K("defensetime").baseValue = 5f;
+        SE.infiniteBall.Init(K("attack1").value, K("criticalChance1").value, K("criticalDamage1").value);
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
     }
 }
 
@@ -773,6 +778,8 @@ public class Skill_C007106 : Skill_C007105
         K("boomAttack").baseValue = level * 0.2f + 1f;
         K("defense").baseValue = -10 - level * 25;
         K("defensetime").baseValue = 5f;
+        SE.infiniteBall.Init(K("attack1").value, K("criticalChance1").value, K("criticalDamage1").value);
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
     }
 }
 #endregion
