@@ -147,13 +147,9 @@ public class SkillManager
 		List<string> list = new List<string>();
 		foreach (string text in value)
 		{
-			if (Singleton<PlayerManager>.Instance.HasUnlockSkill(text))
-			{
-				list.Add(text);
-			}
-			// These two checks are independent, so an id that is both unlocked and not held by the
-			// artifact controller is added twice.
-			if (Singleton<PlayerManager>.Instance.skillArtifactController.GetSkillByUniqueID(text) == null)
+			// An id is listed once, and only when it is both unlocked and not held by the
+			// artifact controller.
+			if (Singleton<PlayerManager>.Instance.HasUnlockSkill(text) && Singleton<PlayerManager>.Instance.skillArtifactController.GetSkillByUniqueID(text) == null)
 			{
 				list.Add(text);
 			}
