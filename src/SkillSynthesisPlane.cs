@@ -85,6 +85,8 @@ public class SkillSynthesisPlane : MonoBehaviour
     public void SetFormula(SkillFormula formula)
     {
         skillCard.SetSkill(formula.skill, false);
+        foreach (SkillSelectImage i in selectList) i.select = false;
+        selectList = new List<SkillSelectImage>();
         foreach (SkillSelectImage i in skillBagBox.passiveSkillList)
         {
             i.enable = false;
@@ -111,6 +113,7 @@ public class SkillSynthesisPlane : MonoBehaviour
             }
         }
         skillFormulaUI.SetFormula(formula);
+        TestFormula();
     }
 
     private void TestFormula()
