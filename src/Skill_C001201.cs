@@ -29,6 +29,7 @@ public class Skill_C001201 : Skill
             buff.SetProperty("fireResistance", K("fireResistance").value, false);
             buff.SetProperty("iceResistance", K("iceResistance").value, false);
             buff.SetProperty("thunderResistance", K("thunderResistance").value, false);
+            buff.SetProperty("defense", K("defense").value, false);
             data.sufferBody.buffController.AddBuff(buff);
         }
     }
@@ -46,7 +47,7 @@ public class Skill_C001202 : Skill_C001201
         K("fireResistance").baseValue = -level * 70;
         K("iceResistance").baseValue = -level * 70;
         K("thunderResistance").baseValue = -level * 70;
-        // Level 3 gives -9 - 5 = -14 defense; the hit handler it inherits does not apply this
+        // Level 3 gives -9 - 5 = -14 defense; the hit handler it inherits applies this
         // value.
         K("defense").baseValue = -level * 3-5;
     }
