@@ -17,8 +17,8 @@ public class Skill_C018003 : Skill_C018001
     {
         get
         {
-            // ContinueTime is run through P, so it shows as a percentage.
-            return L("Skill_C018003_Tip", base.valueTips, T(P(K("ContinueTime").value)));
+            // CriticalDamage is run through P, so it shows as a percentage.
+            return L("Skill_C018003_Tip", base.valueTips, T(P(K("CriticalDamage").value)));
         }
     }
 
