@@ -50,8 +50,8 @@ public class Skill_C019003 : Skill_C019002
         if (data.ball != null)
         {
             base.OnAttackHit(data);
-            // This adds the criticalDamage value to the ball's criticalChance.
-            data.ball.criticalChance += K("criticalDamage").value;
+            // This adds the criticalDamage value to the ball's criticalDamage.
+            data.ball.criticalDamage += K("criticalDamage").value;
         }
     }
 }
