@@ -26,7 +26,7 @@ public class Skill_C510006 : Skill
         if (role != null)
             UpdateSkillChange(role.skillController);
         // Passes freeze chance and freeze time values to C510001 through SetSkillProperty.
-        SetSkillProperty("C510001", "frozePr", level / 200 + 0.1f);
-        SetSkillProperty("C510001", "time", level / 50);
+        SetSkillProperty("C510001", "frozePr", level / 200f + 0.1f);
+        SetSkillProperty("C510001", "time", level / 50f);
     }
 }
