@@ -90,8 +90,8 @@ public class Skill_C511004 : Skill
     {
         if (role != null)
             UpdateSkillChange(role.skillController);
-        SetSkillProperty("C511001", "palsyPr", level / 200 + .1f);
-        SetSkillProperty("C511001", "palsyTime", level / 50 + 1);
+        SetSkillProperty("C511001", "palsyPr", level / 200f + .1f);
+        SetSkillProperty("C511001", "palsyTime", level / 50f + 1);
         K("palsyPr").baseValueMax = 0.25f;
         K("palsyTime").baseValueMax = 4;
     }
@@ -120,7 +120,7 @@ public class Skill_C511005 : Skill
         thunder = 1;
         if (role != null)
             UpdateSkillChange(role.skillController);
-        SetSkillProperty("C511001", "lightningChainPr", level / 200 + .1f);
+        SetSkillProperty("C511001", "lightningChainPr", level / 200f + .1f);
         // The chain attack rate grows by 0.4 per level, so level 1 gives 0.9 and level 5 gives
         // 2.5.
         SetSkillProperty("C511001", "lightningChainAttackRate", .5f + level * .4f);
