@@ -46,6 +46,6 @@ public class Skill_C511201 : Skill_C511101
         K("lightningChainAttackRate").baseValue = 0.2f + level * 0.1f;
         // Five links per chain.
         K("lightningChainLinksCount").baseValue = 5f;
-        K("lightningChainReduction").baseValue = level / 50;
+        K("lightningChainReduction").baseValue = level / 50f;
     }
 }

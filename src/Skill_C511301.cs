@@ -25,6 +25,6 @@ public class Skill_C511301 : Skill_C511201
         K("palsyPr").baseValue = 0.3f;
         K("palsyTime").baseValue = 5f;
 
-        K("lightningChainReduction").baseValue = level / 40;
+        K("lightningChainReduction").baseValue = level / 40f;
     }
 }

@@ -23,6 +23,6 @@ public class Skill_C511401 : Skill_C511301
         // Palsy chance stays at 0.3. Only its duration rises, to 5.5.
         K("palsyTime").baseValue = 5.5f;
 
-        K("lightningChainReduction").baseValue = level / 25;
+        K("lightningChainReduction").baseValue = level / 25f;
     }
 }
