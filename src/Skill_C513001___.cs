@@ -79,6 +79,9 @@ public class Skill_C513001 : Skill, IActiveSkill
     /// </summary>
     protected override void UseHandle()
     {
+        SE.infiniteBall.Init(K("AttackRate").value, K("criticalChance").value, K("criticalDamage").value);
+        SE.repelBlast.Init(K("attackBlast").value, K("time").value, K("repel").value);
+        SE.repelBlast.SetStun(K("stun").value);
         SE.infiniteBall.Use();
     }
 }
