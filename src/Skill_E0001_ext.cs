@@ -685,9 +685,9 @@ public class Skill_E1021_1 : Skill
 
     protected override void UseHandle()
     {
-        // The list is filled from star level 2 while the name says 1 star; two independent draws
+        // The list is filled from star level 1 to match the name; two independent draws
         // may return the same pet.
-        var list = PetManager.GetPetList(2);
+        var list = PetManager.GetPetList(1);
         for (var i = 0; i < 2; i++)
         {
             Singleton<PlayerManager>.Instance.AddPet(list[UnityEngine.Random.Range(0, list.Count)], 1);
