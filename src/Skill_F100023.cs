@@ -31,8 +31,8 @@ public class Skill_F100023 : Skill
             buff.SetFrozen();
             data.sufferBody.buffController.AddBuff(buff);
             // This is a second hit on top of the freeze, dealt with hurtElement. With attack at 1,
-            // the factor passed is 2.
-            Hurt(data.sufferBody, data.attack.M(1 + K("attack").value), elements: hurtElement);
+            // the factor passed is 1.
+            Hurt(data.sufferBody, data.attack.M(K("attack").value), elements: hurtElement);
         }
     }
 
