@@ -24,7 +24,7 @@ public class Skill_F100024 : Skill
             // Pets and Players are checked separately, and any other target is left unchanged.
             // With attackPet at 0.6, the factor used for pets is 0.4.
             if (data.sufferBody.role is Pet) data.attack = data.attack.M(1 - K("attackPet").value);
-            if (data.sufferBody.role is Player) data.attack = data.attack.M(K("attack").value);
+            if (data.sufferBody.role is Player) data.attack = data.attack.M(1 + K("attack").value);
         }
     }
 
