@@ -16,9 +16,9 @@ public class Skill_L10000 : Skill
         if (role == null || role.equipController.parts1 == null)
             return;
         BigInteger attack = role.equipController.parts1.propertyDictionaryBig["attack"];
-        // The bonus scales by level × rate, which is level² × 0.1. At level 2 this gives 0.4 of
+        // The bonus scales by rate, which is level × 0.1. At level 2 this gives 0.2 of
         // the part's attack.
-        SetRolePropertyBig("attack", attack.M(level * K("rate").value));
+        SetRolePropertyBig("attack", attack.M(K("rate").value));
     }
 
     /// <summary>
