@@ -12,10 +12,10 @@ public class Skill_L10001 : Skill
         K("rate").baseValue = level * 0.1f;
         if (role == null || role.equipController.parts2 == null)
             return;
-        // Defense is cast to int before scaling, which drops any fraction. The factor is level ×
-        // rate, so level 3 gives 0.9.
+        // Defense is cast to int before scaling, which drops any fraction. The factor is the
+        // rate, so level 3 gives 0.3.
         int defense = (int)role.equipController.parts2.propertyDictionary["defense"];
-        SetRoleProperty("defense", defense * (level * K("rate").value));
+        SetRoleProperty("defense", defense * K("rate").value);
     }
     /// <summary>
     /// 穿戴装备
