@@ -15,8 +15,8 @@ public class Skill_L10002 : Skill
         if (role == null || role.equipController.parts3 == null)
             return;
         BigInteger maxHP = role.equipController.parts3.propertyDictionaryBig["maxHP"];
-        // Max HP scales by level × rate. At level 2 this adds 0.4 of the part's maxHP.
-        SetRolePropertyBig("maxHP", maxHP.M(level * K("rate").value));
+        // Max HP scales by rate. At level 2 this adds 0.2 of the part's maxHP.
+        SetRolePropertyBig("maxHP", maxHP.M(K("rate").value));
     }
     /// <summary>
     /// 穿戴装备
