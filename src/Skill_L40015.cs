@@ -27,9 +27,9 @@ public class Skill_L40015 : Skill
             foreach (Pet pet in tempList)
             {
                 Buff temp = new Buff(this, 2);
-                // The buff reads the hp and defense keys, not the attack keys set above.
-                temp.SetProperty("maxHP", K("hp").value , false);
-                temp.SetDefense(K("defense").value);
+                // The buff reads the attack keys set above, scaled by the count as rates.
+                temp.SetProperty("attack", K("attack").value * tempList.Count, true);
+                temp.SetProperty("attackSpeed", K("attackSpeed").value * tempList.Count, true);
                 pet.mainBody.buffController.AddBuff(temp);
             }
         }
