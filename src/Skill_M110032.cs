@@ -108,7 +108,7 @@ public class Skill_M110032 : Skill
             lineRender.enabled = false;
             // The projectile spawns at the line renderer's position, converted into skillRect
             // local space.
-            ball.transform.localPosition = skillRect.InverseTransformPoint(lineRender.transform.TransformPoint(lineRender.transform.localPosition));
+            ball.transform.localPosition = skillRect.InverseTransformPoint(lineRender.transform.position);
 
             ball.transform.eulerAngles = new Vector3(0, 0, r);
             dv1 = skillRect.InverseTransformPoint(dv);
