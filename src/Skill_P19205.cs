@@ -102,9 +102,8 @@ public class Skill_P19205 : Skill
         var ball = ProjectileFactory.CreateBall(type, role, v);
         // Small balls are drawn at 30% scale.
         ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-        // Attack is truncated to int before scaling, so attack values beyond int range do not
-        // carry through this cast.
-        ball.attack = BigIntegerUtils.Multiply((BigInt)(int)role.property.attack.value, K("SmallBallAttackAdd").value);
+        // The role's big attack is scaled, so attack values beyond int range carry through.
+        ball.attack = BigIntegerUtils.Multiply(role.property.attack.bigValue, K("SmallBallAttackAdd").value);
         // The added one keeps a small ball from dealing zero when the scaled attack rounds down to
         // nothing.
         ball.attack = ball.attack + BigInt.One;
