@@ -28,8 +28,8 @@ public class Skill_P299_2 : Skill
         // Crit chance is 0.1 plus 0.1 per level, capped at 100% from level 9 on.
         K("criticalChance").baseValueMax = 1.0f;
 
-        // Changes the properties of P284_1 rather than this skill.
-        SetSkillProperty("P284_1", "criticalChance", K("criticalChance").value, false);
-        SetSkillProperty("P284_1", "criticalDamage", level * 0.5f, false);
+        // Changes the properties of P299_1 rather than this skill.
+        SetSkillProperty("P299_1", "criticalChance", K("criticalChance").value, false);
+        SetSkillProperty("P299_1", "criticalDamage", level * 0.5f, false);
     }
 }
