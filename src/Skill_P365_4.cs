@@ -29,7 +29,7 @@ public class Skill_P365_4 : Skill
 	/// </summary>
 	protected override void OnHurtSelf(HurtData data)
 	{
-		if (K("Pr").value.R())
+		if (K("pr").value.R())
 		{
 			// Shield size is the owner's max HP times "rate", e.g. level 1 gives 30% of max HP,
 			// lasting 10 seconds.
@@ -39,7 +39,7 @@ public class Skill_P365_4 : Skill
 		}
 		// The counter checks the shield buff after the shield step, so a shield raised by this
 		// same hit already counts.
-		if (SE.shield.HasBuff() && K("hitpr").value.R())
+		if (SE.shield.HasBuff() && data.attackRole != null && K("hitpr").value.R())
 		{
 			SE.iceBlast.Use(data.attackRole.mainBody);
 		}
