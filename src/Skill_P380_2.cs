@@ -24,7 +24,7 @@ public class Skill_P380_2 : HaloSkill
 			id = uniqueID + "_" + id
 		};
 		haloBuff.SetProperty("attack", K("all_attack").value, true);
-		haloBuff.SetProperty("attack", K("fireAttack").value, true);
+		haloBuff.SetProperty("fireAttack", K("fire").value);
 		buffController.AddBuff(haloBuff);
 	}
 }
