@@ -28,8 +28,8 @@ public class Skill_P395_4 : Skill
     {
         if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Frost))
         {
-            // M sets attack to its product with rate, so a rate below 1 (level 1) lowers damage.
-            data.attack = data.attack.M(K("rate").value);
+            // M sets attack to its product with (1 + rate), so the bonus is added on top.
+            data.attack = data.attack.M(1 + K("rate").value);
         }
     }
 }
