@@ -43,9 +43,9 @@ public class Skill_R02003 : Skill {
 		
 		rate = K("rate").value;
 		suffer = 0;
-		// Unlike the burn skill, the base "attack" of 5 is added to the task bonus, so the
-		// multiplier starts at 5 even with no paralysis yet applied.
-		attack = K("attack").value + K("addAttack").value * task;
+		// As in the burn skill, the multiplier comes from the task bonus alone, so it
+		// starts at zero with no paralysis yet applied.
+		attack = K("addAttack").value * task;
 		
 		if (task >= K("count1").value) rate += K("rate1").value;
 		if (task >= K("count2").value) attack += K("addAttack2").value;
