@@ -42,7 +42,7 @@ public class Skill_R02005 : Skill {
 		
 		resistance = 0;
 		defense = 0;
-		attack = 0;
+		attack = K("addAttack").value * task;
 		time = 0;
 		
 		if (task >= K("count1").value) resistance += K("resistance1").value;
