@@ -21,16 +21,16 @@ public class Skill_S1001006 : Skill
 	#region 循环处理
 	protected override void Loop ()
 	{
-		if(!role.buffController.HasBuff(id))
+		if(role.buffController.HasBuff(id))
+		{
+			role.buffController.RemoveBuff(id);
+		}
 		{
 			Buff buff = new Buff(this, 1);
 			buff.id = id;
 			// Speed bonus equals fraction of health lost: at 30% health it is 0.7.
 			buff.SetProperty("attackSpeed", 1 - BigIntegerUtils.Ratio(role.mainBody.hp, role.mainBody.hpMax), true);
 			role.buffController.AddBuff(buff);
-		}else
-		{
-			role.buffController.RemoveBuff(id);
 		}
 	}
 	#endregion
