@@ -14,12 +14,12 @@ public class Skill_S4000009 : Skill
         this.K("attack").baseValue = 0.2f;
     }
     /// <summary>
-    /// Each tick multiplies burn attack by (1 + count), compounding.
+    /// Each tick raises burn attack by the configured attack rate.
     /// </summary>
     protected override void OnBurnBuffHurt(Buff buff, int count)
     {
         BurningBuffEffect e = buff.GetEffect(typeof(BurningBuffEffect)) as BurningBuffEffect;
-        if (e != null) e.attack += e.attack.M(count);
+        if (e != null) e.attack += e.attack.M(this.K("attack").value);
 
     }
 }
