@@ -38,6 +38,7 @@ public class Skill_S4000012 : Skill
     }
     protected override void OnDodgeSelf(HurtData data)
     {
+        if (count <= 0) return;
         count--;
         if (count <= 0)
         {
