@@ -14,9 +14,9 @@ public class Skill_S4040100 : Skill
     protected override void OnHurtSelf(HurtData data)
     {
         // Damage with no attacking role, such as environment damage, is skipped.
-        if (data.attackRole != null)
+        if (data.attackRole != null && K("rate").value.R())
         {
-            // The buff lasts a fixed 2 seconds, and the rate value is never rolled here.
+            // The buff lasts a fixed 2 seconds.
             Buff buff = new Buff(this, 2);
             buff.SetPalsy();
             data.attackRole.mainBody.buffController.AddBuff(buff);
