@@ -14,7 +14,7 @@ public class Skill_S4040101 : Skill
 
     protected override void OnHurtSelf(HurtData data)
     {
-        if (data.attackRole != null)
+        if (data.attackRole != null && K("rate").value.R())
         {
             // Duration is fixed at 2 seconds; the "time" value is only shown in the tooltip.
             Buff buff = new Buff(this, 2);
