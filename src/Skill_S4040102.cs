@@ -14,7 +14,7 @@ public class Skill_S4040102 : Skill
     protected override void OnHurtSelf(HurtData data)
     {
         // A null attacker would have no body to freeze, so it is skipped.
-        if (data.attackRole != null)
+        if (data.attackRole != null && K("rate").value.R())
         {
             // Lasts a fixed 2 seconds, matching the "time" value shown in the tooltip.
             Buff buff = new Buff(this, 2);
