@@ -14,10 +14,10 @@ public class Skill_S4040103 : Skill
     protected override void OnHurtSelf(HurtData data)
     {
         // Skips damage that has no attacking role.
-        if (data.attackRole != null)
+        if (data.attackRole != null && K("rate").value.R())
         {
-            // Lasts a fixed 2 seconds, the same as the "time" value in the tooltip.
-            Buff buff = new Buff(this, 2);
+            // Lasts for the "time" value shown in the tooltip.
+            Buff buff = new Buff(this, K("time").value);
             buff.SetStun();
             data.attackRole.mainBody.buffController.AddBuff(buff);
         }
