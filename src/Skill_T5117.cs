@@ -33,7 +33,10 @@ public class Skill_T5117 : EquipSkill
     protected override void OnInjuredSelf(HurtData data)
     {
         currentTime = 0;
-        count += 1;
+        if (count < K("count").value)
+        {
+            count += 1;
+        }
         AddDef();
     }
 
