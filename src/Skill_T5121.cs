@@ -20,10 +20,10 @@ public class Skill_T5121 : EquipSkill
 
     protected override void OnHurtSelf(HurtData data)
     {
-        // Triggers only when the mp ratio is below the hit's share of max hp.
+        // Triggers only when the mp ratio covers the hit's share of max hp.
         float r1 = role.mp / role.mpMax;
         float r2 = data.attack.Ratio(role.property.maxHP.bigValue);
-        if (r1 < r2)
+        if (r1 >= r2)
         {
             // Mp cost is reduced by r, and the whole hit is cancelled.
             role.mpController.mp -= r2 * (1 - K("r").value) * role.mpMax;
