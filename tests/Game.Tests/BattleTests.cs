@@ -62,10 +62,16 @@ public class BattleTests
             pet.attackController.onHitAfter.AddListener(d => petHits++);
             pet.mainBody.onHurt.AddListener(d => { if (d.ball != null && d.attack > 0) bulletHurts++; });
         }
+        // Each of the hero's balls that dies is reported to the skills once.
+        int ballDeaths = 0, reported = 0;
+        play.pm.player.attackController.onShoot.AddListener(b => b.onDead.AddListener(d => ballDeaths++));
+        play.pm.player.attackController.onBallDead.AddListener(b => reported++);
         play.Do("wait 5");
         Assert.Contains(play.pm.battlePetList, p => p.attackController.currentAttackRole is Monster);
         WaitFor(play, "PostwarPanel", 90);
         Assert.True(petHits > 0 && bulletHurts > 0);
+        Assert.True(ballDeaths > 0);
+        Assert.Equal(ballDeaths, reported);
         // The monsters died to the player's and pets' balls: their exp raised the level, the floor is won
         // and its spoils give gold.
         Assert.True(play.pm.player.level > 1);
@@ -208,6 +214,9 @@ public class BattleTests
         BigInteger stones = play.pm.soulStone;
         // The debug key H: a blow of 1000 the level-1 hero (210 health) does not survive. Half the
         // time the revive skill keeps it at 1 and offers an ad to come back: the player declines.
+        // 魔力护盾 (an equipment talent) with no mana left to pay for the blow does not stop it.
+        play.pm.player.skillEquipController.AddSkill("T5121", 1);
+        play.pm.player.mpController.mp = 0;
         play.Do("key H");
         if (play.IsOpen("AdvertisementPanel"))
         {

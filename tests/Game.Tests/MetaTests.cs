@@ -264,6 +264,19 @@ public class MetaTests
         play.Do("press HeroPanel/helpBtn");
         Assert.True(guides.petPlane2Guide.activeSelf);
         Assert.False(guides.petPlane1Guide.activeSelf);
+        // A save from before the 1.7.0.6 migration (no marker) keeps the guides seen and the gold
+        // through the migration on its next start.
+        play.pm.AddGold(500);
+        PlayerPrefs.DeleteKey("UpdatePlayerPrefs_1.7.0.6");
+        Isolated.Run(GuidesAfterTheMigration, play.saveDir, play.pm.gold.ToString());
+    }
+
+    static void GuidesAfterTheMigration(string dir, string gold)
+    {
+        new Play(dir);
+        Assert.True(PlayerPrefs.HasKey("UpdatePlayerPrefs_1.7.0.6"));
+        Assert.True(PlayerPrefs.HasKey("PetPlane2Guide"));
+        Assert.Equal(gold, PlayerPrefs.GetString("Gold"));
     }
 
     [Fact] public void AdRewardPaysWhenWatched() { Isolated.Run(AdBody); }

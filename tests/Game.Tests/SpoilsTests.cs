@@ -233,12 +233,19 @@ public class SpoilsTests
         Assert.True(play.IsOpen("SkillSynthesisPanel"));
         // The row of the formula C001001 + C001006 = C001007 (its result's icon).
         string row = "SkillSynthesisPanel/formulaPlane/box/SkillFormulaUI(Clone)";
+        string other = row + new[] { "", "#2", "#3", "#4" }.First(n => play.host.Find(row + n).GetComponent<SkillFormulaUI>().formula.skill.id != "C001007");
         row += new[] { "", "#2", "#3", "#4" }.First(n => play.host.Find(row + n).GetComponent<SkillFormulaUI>().formula.skill.id == "C001007");
         play.Do("press " + row + "/FormulaBtn");
         // One ingredient is not enough.
         string bag = "SkillSynthesisPanel/synthesisPlane/skillBagBox/";
         play.Do("press " + bag + "passive");
         Assert.Contains("is not enabled", play.Do("press SkillSynthesisPanel/synthesisPlane/enterBtn"));
+        play.Do("press " + bag + "passive#2");
+        // Another formula drops the picks: nothing is made until they are picked again for this one.
+        play.Do("press " + other + "/FormulaBtn");
+        Assert.Contains("is not enabled", play.Do("press SkillSynthesisPanel/synthesisPlane/enterBtn"));
+        play.Do("press " + row + "/FormulaBtn");
+        play.Do("press " + bag + "passive");
         play.Do("press " + bag + "passive#2");
         play.Do("press SkillSynthesisPanel/synthesisPlane/enterBtn");
         // Both are used up; the result takes their exp (100 each): level 2 and 100 exp.
