@@ -16,8 +16,8 @@ public class Skill_S4040100 : Skill
         // Damage with no attacking role, such as environment damage, is skipped.
         if (data.attackRole != null && K("rate").value.R())
         {
-            // The buff lasts a fixed 2 seconds.
-            Buff buff = new Buff(this, 2);
+            // The buff lasts for the "time" value shown in the tooltip.
+            Buff buff = new Buff(this, K("time").value);
             buff.SetPalsy();
             data.attackRole.mainBody.buffController.AddBuff(buff);
         }

@@ -16,8 +16,8 @@ public class Skill_S4040101 : Skill
     {
         if (data.attackRole != null && K("rate").value.R())
         {
-            // Duration is fixed at 2 seconds; the "time" value is only shown in the tooltip.
-            Buff buff = new Buff(this, 2);
+            // Lasts for the "time" value shown in the tooltip.
+            Buff buff = new Buff(this, K("time").value);
             // Burn damage is half of this role's attack, applied every 0.5 seconds.
             buff.SetBurning(AttackRate(K("attack").value), 0.5f);
             data.attackRole.mainBody.buffController.AddBuff(buff);

@@ -16,8 +16,8 @@ public class Skill_S4040102 : Skill
         // A null attacker would have no body to freeze, so it is skipped.
         if (data.attackRole != null && K("rate").value.R())
         {
-            // Lasts a fixed 2 seconds, matching the "time" value shown in the tooltip.
-            Buff buff = new Buff(this, 2);
+            // Lasts for the "time" value shown in the tooltip.
+            Buff buff = new Buff(this, K("time").value);
             buff.SetFrozen();
             data.attackRole.mainBody.buffController.AddBuff(buff);
         }
