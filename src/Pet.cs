@@ -239,31 +239,30 @@ public class Pet : Role
         }
 
         SkillData data = SkillManager.skillDictionary[value];
-        // A skill with a prerequisite is rejected if it is a chest skill or if its prerequisite is
-        // not yet owned.
-        if (data.prepose != "") {
-            if (data.chest == 1 || skillController.GetSkills(data.prepose) == null)
-            {
-                randomSkillId = "";
-                return false;
-            }
-        }
-      
-
-        List<string> list = new List<string>();
-        foreach (Skill s in skillController.skillList) {
-            list.Add(s.id);
-        }
-
-        //都存在则重新检测
-        foreach (string v in list) {
-            if ( v == data.id) {
-                randomSkillId = "";
-                return false;
-            }
+        if (!CanRandomSkill(data)) {
+            randomSkillId = "";
+            return false;
         }
 
         randomSkillId = data.id;
+        return true;
+    }
+
+    /// <summary>
+    /// A skill with a prerequisite is rejected if it is a chest skill or if its prerequisite is
+    /// not yet owned; a skill the pet already has is rejected too.
+    /// </summary>
+    private bool CanRandomSkill(SkillData data)
+    {
+        if (data.prepose != "" && (data.chest == 1 || skillController.GetSkills(data.prepose) == null)) {
+            return false;
+        }
+        //都存在则重新检测
+        foreach (Skill s in skillController.skillList) {
+            if (s.id == data.id) {
+                return false;
+            }
+        }
         return true;
     }
 
@@ -274,14 +273,7 @@ public class Pet : Role
     private bool HasSkillData()
     {
         foreach (string value in SkillManager.petList) {
-            if (!SkillManager.skillDictionary.ContainsKey(value)) continue;
-            SkillData data = SkillManager.skillDictionary[value];
-            if (data.prepose != "" && (data.chest == 1 || skillController.GetSkills(data.prepose) == null)) continue;
-            bool owned = false;
-            foreach (Skill s in skillController.skillList) {
-                if (s.id == data.id) { owned = true; break; }
-            }
-            if (!owned) return true;
+            if (SkillManager.skillDictionary.ContainsKey(value) && CanRandomSkill(SkillManager.skillDictionary[value])) return true;
         }
         return false;
     }
