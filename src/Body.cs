@@ -181,9 +181,9 @@ public class Body : MonoBehaviour, ILimit {
     List<ShieldData> shieldDataList = new List<ShieldData>();
     void UpdateShield() {
         for (int i = 0; i < shieldDataList.Count; i++) {
-            // Shield time drops by one per frame, not by elapsed seconds; float.MaxValue keeps a
-            // shield until it is used up.
-            shieldDataList[i].time -= 1;
+            // Shield time drops by elapsed seconds; float.MaxValue keeps a shield until it is used
+            // up.
+            shieldDataList[i].time -= Time.deltaTime;
             if (shieldDataList[i].time <= 0) {
                 shieldDataList.RemoveAt(i);
                 i--;
@@ -407,13 +407,13 @@ public class Body : MonoBehaviour, ILimit {
         //====================================格挡
 
         if (role.property.blockRate.value.R()) {
-            // A perfect block cancels the hit and skips onHurt; a normal block scales damage by
-            // blockValue.
+            // A perfect block cancels the hit and skips onHurt; a normal block takes blockValue off
+            // the damage.
             if (role.property.perfectBlockRate.value.R()) {
                 onPerfectBlock.Invoke(hurtData);
                 return hurtData;
             } else {
-                hurtData.attack = hurtData.attack.Multiply(role.property.blockValue.value);
+                hurtData.attack = hurtData.attack.Multiply(Mathf.Max(0f, 1 - role.property.blockValue.value));
                 onBlock.Invoke(hurtData);
             }
         }
