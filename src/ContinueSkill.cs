@@ -12,8 +12,7 @@ public class ContinueSkill : Skill
         base.UseHandle();
         m_CanShoot = true;
         m_Continuing = true;
-        // Truncated to whole seconds: 2.7 becomes 2.
-        m_Continueing = (int)K("ContinueTime").value;
+        m_Continueing = K("ContinueTime").value;
         StartContinueTime();
     }
 
