@@ -121,10 +121,10 @@ public class GameProp : ObjectProp
         {
             m_OverContinueTime -= Time.deltaTime;
 
-            // Once the time is up, this fires every step until the scale tween finishes and the
-            // flag is cleared, so several tweens can start.
+            // Once the time is up, the flag is cleared so only one scale tween starts.
             if (m_OverContinueTime <= 0)
             {
+                m_OverContinueTimeStart = false;
                 OverContinueTime();
             }
         }
