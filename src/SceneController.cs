@@ -104,9 +104,8 @@ public class SceneController : MonoBehaviour
     {
         get
         {
-            // A negative product becomes 0.1 seconds, but a product of exactly zero is returned as
-            // is, so spawning then runs every frame.
-            float time = baseMonsterAddTime * extraMonsterAddTimeRate;
+            // The rate is additive on top of the base; a negative result becomes 0.1 seconds.
+            float time = baseMonsterAddTime * (1 + extraMonsterAddTimeRate);
             return time < 0 ? 0.1f : time;
         }
     }
