@@ -93,9 +93,9 @@ public class Monster : Role {
 
             (moveController as MonsterMoveController).onAttack.AddListener(delegate ()
             {
-                // The wrong-flag removal runs first so that the limit below is re-applied cleanly
-                // each time an attack triggers.
-                RemoveImmune(RoleLimitType.Attacking, false);
+                // Every Attacking limit is cleared first so that the limit below is re-applied
+                // cleanly each time an attack triggers.
+                RemoveLimit(RoleLimitType.Attacking, true);
                 if ((moveController as MonsterMoveController).onTop)
                 {
                     // At the top position the monster stands still and auto-attacks; anywhere else
