@@ -41,6 +41,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
             // once.
             CreateEffect(effectObject, v, 0.5f).transform.localScale = new Vector3(30, 30, 30);
             var v1 = skill.Hurt(bodyList, attack, criticalChance, criticalDamage);
+            onHitBodys?.Invoke(bodyList);
             onHurtDatas?.Invoke(v1);
         }
     }
