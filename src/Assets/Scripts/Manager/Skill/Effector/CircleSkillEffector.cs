@@ -160,6 +160,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
         {
             // skill.role.enemy is the layer mask, so only enemy colliders are collected.
             Collider2D[] colliderArr = Physics2D.OverlapCircleAll(prop.transform.position, radius, skill.role.enemy);
+            List<Body> bodys = new List<Body>();
             foreach (Collider2D collider in colliderArr)
             {
                 if (collider != null)
@@ -169,6 +170,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                     {
                         skill.Hurt(body, attack, 0, 0);
                         OnTimeFrameHurt(body);
+                        bodys.Add(body);
                         if (isGravitation)
                         {
                             if (!body.role.HasImmune(RoleLimitType.Irresistible) && !body.role.HasImmune(RoleLimitType.Move))
@@ -184,6 +186,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                     }
                 }
             }
+            onHitBodys?.Invoke(bodys);
         }
 
         /// <summary>
