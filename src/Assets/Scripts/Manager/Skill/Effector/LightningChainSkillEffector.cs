@@ -42,10 +42,10 @@ namespace Assets.Scripts.Manager.Skill.Effector
         public void Use(Body body)
         {
             LightningChainEffect v = new LightningChainEffect();
-            v.SetBody(body, count);
             v.onHit.AddListener(OnLightningChainHit);
             v.onEnd.AddListener(OnLightningChainEnd);
             list.Add(v);
+            v.SetBody(body, count);
         }
 
         private void OnLightningChainEnd(LightningChainEffect value)
