@@ -83,8 +83,7 @@ public class LightningChainEffect
         else
         {
             lightning.StartPosition = lastBodyPoint;
-            // This search skips neither dead nor already hit bodies, so the chain may return to
-            // one.
+            // Like GetNearBody, this search skips dead and already hit bodies.
             nextBody = GetNearBodyForPoint(lastBodyPoint);
         }
         if (nextBody)
@@ -142,6 +141,7 @@ public class LightningChainEffect
         Body mB = null;
         foreach (Body b in MonoSingleton<MissionManager>.Instance.currentMission.bodyList)
         {
+            if (b.isDead || bodyList.Contains(b)) continue;
             float d = Vector2.Distance(b.transform.localPosition, v);
             if (d < mDistance)
             {
