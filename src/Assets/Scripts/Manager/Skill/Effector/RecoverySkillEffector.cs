@@ -45,12 +45,12 @@ namespace Assets.Scripts.Manager.Skill.Effector
             }
             Buff buff = new Buff(skill, time);
             buff.id = skill.uniqueID + "_" + skill.id;
-            // A float value means the buff ticks heal that fraction of the target's max HP. The
-            // immediate Treatment call receives the raw ratio.
+            // A float value means both the first heal and each buff tick heal that fraction of the
+            // target's max HP.
             if (recovery is float)
             {
                 buff.SetRecovery(body.hpMax.M((float)recovery), interval);
-                skill.Treatment(body, (float)recovery, 0, 0);
+                skill.Treatment(body, body.hpMax.M((float)recovery), 0, 0);
             }
             else
             {
