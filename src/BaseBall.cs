@@ -48,14 +48,15 @@ public class BaseBall : GameProp
     private float currentDeadTime = 0;
     private float deadTime;
     /// <summary>
-    /// Every start resets the lifetime to 15 seconds; callers wanting another limit must call
-    /// SetTimeDead after this runs.
+    /// The lifetime is 15 seconds unless the creator has already set another with SetTimeDead.
     /// </summary>
     protected override void Start() {
         m_LastX = transform.position.x;
         m_LastY = transform.position.y;
         hurtElement = new HurtElement(0, 0,0,0,0,0);
-        SetTimeDead(15);
+        if (deadTime == 0) {
+            SetTimeDead(15);
+        }
     }
     /// <summary>
     /// A value of zero or less disables the timed death, since FixedUpdate only checks when
@@ -88,8 +89,8 @@ public class BaseBall : GameProp
     private Role m_Role;
     public Role role {
         get { return m_Role; }
-        // Assigning an owner revives a pooled ball by clearing the destroyed flag.
-        set { m_Role = value; isDestroy = false; }
+        // Assigning an owner revives a pooled ball by clearing the destroyed and sleeping flags.
+        set { m_Role = value; isDestroy = false; isSleeping = false; }
     }
 
     public bool invincibility;
@@ -240,7 +241,7 @@ public class BaseBall : GameProp
             effect.transform.localRotation = transform.localRotation;
         }
         // Moving less than 0.1 units on both axes for over 3 seconds marks the ball as asleep; the
-        // flag is never cleared here.
+        // flag is cleared when the ball is reused.
         if (Mathf.Abs(m_LastX - transform.position.x) < 0.1f &&
             Mathf.Abs(m_LastY - transform.position.y) < 0.1f) {
             m_SleepCount += Time.deltaTime;
