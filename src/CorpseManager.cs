@@ -23,7 +23,8 @@ public class CorpseManager
             // The cast gives null for a non-Monster role, and reading isCorpse would then throw.
             Monster monster = data.sufferBody.role as Monster;
 
-            if (!monster.isCorpse)
+            // Bosses are left to the skull effect below.
+            if (!monster.isCorpse && monster.type != MonsterType.BOSS)
             {
                 // About 5% of ordinary deaths spray blood; the rest leave a blood clot.
                 if (0.05f.R())
