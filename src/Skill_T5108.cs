@@ -23,6 +23,8 @@ public class Skill_T5108 : EquipSkill
 
     protected override void CycleLoop()
     {
+        // Before the first battle there is no scene and so no ball to count.
+        if (MissionManager.Instance.currentScene == null) return;
         // Counts only balls with life above 100 as infinite balls.
         int count = 0;
         foreach (BaseBall ball in MissionManager.Instance.currentScene.ballList)
