@@ -53,9 +53,8 @@ public class Skill_C518001 : Skill, IActiveSkill
         // The effector is built from values already modified; the 0 is passed as-is.
         this.SE.explosion.Init(this.K("HitInterval").value, this.K("AttackRate").value, 0, this.K("CriticalDamage").value, this.K("ContinueTime").value);
         this.SE.explosion.effectObject = "Effect/Skill/Boom/BigBoom1/Explosion";
-        // The handler is added with +=, so each run of PropertyHandle adds one more subscription
-        // and a hit may then run ExplosionHurt more than once.
-        this.SE.explosion.onHitBody += this.ExplosionHurt;
+        // The handler is assigned, so each run of PropertyHandle leaves one subscription.
+        this.SE.explosion.onHitBody = this.ExplosionHurt;
     }
     protected override void UseHandle()
     {
@@ -105,6 +104,7 @@ public class Skill_C518101 : Skill_C518001
         this.K("time").baseValue = level + 1;
         this.K("time").baseValueMax = 10;
         this.K(K_ExpendMp).baseValue = 120 * (1 + this.level * 0.2f);
+        this.SE.explosion.Init(this.K("HitInterval").value, this.K("AttackRate").value, 0, this.K("CriticalDamage").value, this.K("ContinueTime").value);
     }
     protected override void ExplosionHurt(Body body)
     {
