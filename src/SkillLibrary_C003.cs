@@ -189,8 +189,11 @@ public class Skill_C004001 : Skill
         K("attack1").baseValue = level * 0.05f + 0.45f;
         // count1 is cast to int, so a fractional count is cut toward zero.
         SE.lightningChain.Init((int)K("count1").value, K("reduction1").value, K("attack1").value);
+        // Unhooked first so each level refresh leaves one handler; the chain's other listeners
+        // (S4000004) stay.
+        SE.lightningChain.onHitBody -= LightningChainHit;
         SE.lightningChain.onHitBody += LightningChainHit;
-        SE.lightningChain.onEnd += LightningChainEnd;
+        SE.lightningChain.onEnd = LightningChainEnd;
         SE.lightningChain.effectObject = Effect.Lightning;
     }
     protected override void OnAttackHit(HurtData data)
@@ -641,6 +644,7 @@ public class Skill_C007002 : Skill_C007001
     {
         base.PropertyHandle();
         K("attack1").baseValue = level * 0.03f + 1f;
+        SE.infiniteBall.Init(K("attack1").value, K("criticalChance1").value, K("criticalDamage1").value);
         K("blastTime").baseValue = 3f;
         K("blastPr").baseValue = 0.15f;
         K("blastAttack").baseValue = 0f;
@@ -704,6 +708,7 @@ public class Skill_C007103 : Skill_C007003
         // Defense goes down as the level rises. At level 2 it is -10 - 20 = -30.
         K("defense").baseValue = -10 - level * 10;
         K("defensetime").baseValue = 5f;
+        SE.infiniteBall.Init(K("attack1").value, K("criticalChance1").value, K("criticalDamage1").value);
         // The boom has no crit chance and no crit damage.
         SE.boom.Init(K("boomRadius").value, K("boomAttack").value, 0, 0);
         SE.boom.onHitBodys = BoomHit;
