@@ -1,8 +1,8 @@
 using static Extension;
 
 /// <summary>
-/// Third burning tier: it sets bigger values for the circle and the boom, then builds the circle
-/// again using them.
+/// Third burning tier: it sets bigger values for the circle and the boom, then builds both again
+/// using them.
 /// </summary>
 public class Skill_C012003 : Skill_C012002
 {
@@ -24,8 +24,9 @@ public class Skill_C012003 : Skill_C012002
 
         K("boomAttack").baseValue = 1.2f + level * 0.1f;
 
-        // This runs after the base call has already built the circle, so the circle has to be
-        // built again here or it keeps the old attack1.
+        // This runs after the base call has already built the circle and the boom, so they have to
+        // be built again here or they keep the old attack1 and boomAttack.
         SE.circle.Init(K("radius1").value, K("continueTime1").value, K("interval1").value, K("attack1").value);
+        SE.boom.Init(4f, K("boomAttack").value, 0, 0);
     }
 }
