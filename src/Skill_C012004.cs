@@ -55,8 +55,9 @@ public class Skill_C012004 : Skill_C012003
         K("attack1").baseValue = level * 0.08f + 0.35f;
         K("boomAttack").baseValue = 1.3f + level * 0.08f;
 
-        // Built again because attack1 has changed since the base call built it.
+        // Built again because attack1 and boomAttack have changed since the base call built them.
         SE.circle.Init(K("radius1").value, K("continueTime1").value, K("interval1").value, K("attack1").value);
+        SE.boom.Init(4f, K("boomAttack").value, 0, 0);
     }
 
     void OnHitBodys(List<Body> list)
