@@ -23,7 +23,8 @@ public class Skill_C012005 : Skill_C012004
         K("attack1").baseValue = level * 0.1f + 0.35f;
         K("boomAttack").baseValue = 1.5f + level * 0.1f;
 
-        // Built again because attack1 and time have changed after the base call.
+        // Built again because attack1, boomAttack and time have changed after the base call.
         SE.circle.Init(K("radius1").value, K("continueTime1").value, K("interval1").value, K("attack1").value);
+        SE.boom.Init(4f, K("boomAttack").value, 0, 0);
     }
 }
