@@ -88,8 +88,8 @@ public class Skill_C514004 : Skill
         // Spread count rises every two levels, e.g. level 5 gives Ceil(2.5) = 3.
         SetSkillProperty("C514001", "SpreadCount", Mathf.Ceil(this.level / 2f));
 
-        // This cap is set on BuffDurationTime, not on SpreadCount.
-        this.K("BuffDurationTime").baseValueMax = 15f;
+        // Caps the SpreadCount value at 15.
+        this.K("SpreadCount").baseValueMax = 15f;
     }
 }
 public class Skill_C514005 : Skill
@@ -116,7 +116,7 @@ public class Skill_C514005 : Skill
         }
         SetSkillProperty("C514001", "SpreadNumber", Mathf.Ceil(this.level / 2f));
 
-        // This cap is set on BuffDurationTime, not on SpreadNumber.
-        this.K("BuffDurationTime").baseValueMax = 15f;
+        // Caps the SpreadNumber value at 15.
+        this.K("SpreadNumber").baseValueMax = 15f;
     }
 }
