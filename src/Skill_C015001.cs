@@ -49,10 +49,16 @@ public class Skill_C015001 : Skill
         SE.healingSelf.effectObject = Effect.Recovery3;
     }
 
+    protected override void OnAttackBefore()
+    {
+        Use();
+    }
+
     // 释放处理
     protected override void UseHandle()
     {
-        // The list has exactly one body in it.
-        SE.healingSelf.Use(new List<Body>() { MissionManager.GetMinimumHpAlly(false).mainBody });
+        // The list has exactly one body in it; with no pet alive there is nobody to heal.
+        Role ally = MissionManager.GetMinimumHpAlly(false);
+        if (ally != null) SE.healingSelf.Use(new List<Body>() { ally.mainBody });
     }
 }
