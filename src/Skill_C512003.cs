@@ -12,7 +12,7 @@ public class Skill_C512003 : Skill
     /// </summary>
     public override string valueTips
     {
-        get { return ("Skill_C512003_Tip").L(K("BallHitPR").value.P().SN(), (Skill_C512001.Name + HurtType.FIRE.EC()).N(), K("HitContinueTime").value.SN()); }
+        get { return ("Skill_C512003_Tip").L(K(K_AttackHitPR).value.P().SN(), (Skill_C512001.Name + HurtType.FIRE.EC()).N(), K("HitContinueTime").value.SN()); }
     }
     /// <summary>
     /// 属性处理
@@ -22,9 +22,9 @@ public class Skill_C512003 : Skill
         if (role != null)
             UpdateSkillChange(role.skillController);
         // The chance grows by 0.01 per level and reaches its 0.1 cap at level 10.
-        SetSkillProperty("C512001", "BallHitPR", level * .01f);
+        SetSkillProperty("C512001", K_AttackHitPR, level * .01f);
         // Level 1 gives 1 second and level 10 gives 5.5 seconds.
         SetSkillProperty("C512001", "HitContinueTime", level * 0.5f + 0.5f);
-        K("BallHitPR").baseValueMax = 0.1f;
+        K(K_AttackHitPR).baseValueMax = 0.1f;
     }
 }
