@@ -28,8 +28,7 @@ public class Skill_C513002 : Skill
         if (role != null)
             UpdateSkillChange(role.skillController);
         // The value is negative, so each level lowers the cooldown of C513001 by 0.2; level 10
-        // lowers it by 2. The cooldown never goes below 5.
+        // lowers it by 2. C513001 keeps its cooldown at 5 or above.
         SetSkillProperty("C513001", K_Cooldown, -level * 0.2f);
-        K(K_Cooldown).baseValueMin = 5;
     }
 }
