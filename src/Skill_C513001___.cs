@@ -49,6 +49,8 @@ public class Skill_C513001 : Skill, IActiveSkill
         // Every optional effect starts at 0, so with no upgrades or passives a hit neither knocks
         // back nor stuns.
         K(K_Cooldown).baseValue = 20;
+        // Lowered by C513002, never below 5.
+        K(K_Cooldown).baseValueMin = 5;
         // Level 10 gives 2 + 1 = 3.
         K("AttackRate").baseValue = 2 + level * 0.1f;
         // The mana cost grows 5% per level, so level 10 costs 180.
