@@ -27,7 +27,5 @@ public class Skill_C510005 : Skill
         // A negative value shortens the C510001 shot interval. For example, level 10 subtracts 0.1
         // seconds.
         SetSkillProperty("C510001", "ShootInterval", -level * 0.01f);
-        // ShootInterval on this skill gets a baseValueMin of 0.02.
-        K("ShootInterval").baseValueMin = 0.02f;
     }
 }
