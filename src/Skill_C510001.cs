@@ -61,6 +61,8 @@ public class Skill_C510001 : ShootBallSkill, IActiveSkill
         rootId = id;
 
         K("ShootInterval").baseValue = 0.4f;
+        // Shortened by C510005, never below 0.02.
+        K("ShootInterval").baseValueMin = 0.02f;
         K("ShootCount").baseValue = 3f;
         K("ContinueTime").baseValue = 3f;
         // Mana cost scales with level. For example, level 10 gives 120 × 1.5 = 180.
