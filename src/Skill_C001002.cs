@@ -63,8 +63,8 @@ public class Skill_C001014 : Skill_C001008
     }
     protected override void OnAttackHit(HurtData data)
     {
-        // Because this buff has no id, each hit adds its own buff instead of sharing one.
         Buff buff = new Buff(this, K("time").value);
+        buff.id = uniqueID + "_" + id;
         buff.SetBurning(AttackRate(K("burning").value), 0.5f);
         data.sufferBody.buffController.AddBuff(buff);
     }
