@@ -121,9 +121,9 @@ public class Skill_C002104 : Skill_C002103
 {
     public static new string Name { get { return Extension.L("Skill_C002104_Name"); } }
     /// <summary>
-    /// The 10% shown here is fixed text; BoomUse actually rolls a 20% chance.
+    /// The 20% shown here is the fire-field chance BoomUse rolls.
     /// </summary>
-    public override string valueTips { get { return Extension.L("Skill_C002104_Tip", base.valueTips,Extension.P(0.1f, 100f).T(),SE.rect.tip); } }
+    public override string valueTips { get { return Extension.L("Skill_C002104_Tip", base.valueTips,Extension.P(0.2f, 100f).T(),SE.rect.tip); } }
 
     protected override void PropertyHandle()
     {
