@@ -20,8 +20,7 @@ public class Skill_C022001 : Skill
     {
         get
         {
-            // The tooltip has a hard-coded 5, which does not follow the count property (15).
-            return L("Skill_022001_Tip", T(P(K("blastAttack").value)), hurtElement.E, T(5), Buff.E(BuffEffectType.Repel), cooldownTip);
+            return L("Skill_022001_Tip", T(P(K("blastAttack").value)), hurtElement.E, T(K("count").value), Buff.E(BuffEffectType.Repel), cooldownTip);
         }
     }
     protected override List<string> unitStorehouse
