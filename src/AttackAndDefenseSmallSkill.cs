@@ -72,6 +72,11 @@ public class Skill_C517001 : Skill, IActiveSkill
         {
             buff.SetDefense(this.K("Defense").value);
         }
+        // Attack, raised by C517003, is applied the same way.
+        if (this.K("Attack").value > 0)
+        {
+            buff.SetAttack(this.K("Attack").value);
+        }
         buff.effectObject = Effect.Invincible;
         this.role.mainBody.buffController.AddBuff(buff);
     }
@@ -157,7 +162,7 @@ public class Skill_C517003 : Skill
             UpdateSkillChange(this.role.skillController);
         }
 
-        // Writes "Attack", which C517001 does not read in the code shown.
+        // Writes "Attack", which C517001 adds to its buff.
         SetSkillProperty("C517001", "Attack", level * 0.2f);
     }
 }
