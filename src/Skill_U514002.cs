@@ -14,7 +14,7 @@ public class Skill_U514002 : Skill
     protected override void PropertyHandle()
     {
         isOnly = true;
-        // Grows quadratically, not linearly: level 3 gives 9, level 4 gives 16.
-        SetAttachSkillProperty("SpreadCount", level * level, false);
+        // Linear in level, so each level adds one to SpreadCount.
+        SetAttachSkillProperty("SpreadCount", level, false);
     }
 }
