@@ -44,6 +44,7 @@ public class Skill_C011001 : Skill
         K("interval1").baseValue = 0.3f;
         K("continueTime1").baseValue = 8f;
         K("frost").baseValue = 0.4f;
+        K("time").baseValue = 2f;
         SE.circle.Init(K("radius1").value,K("continueTime1").value,K("interval1").value,K("attack1").value);
         SE.circle.onHitBody = CircleHit;
         SE.circle.effectObject = Effect.IceBigBall;
@@ -60,7 +61,7 @@ public class Skill_C011001 : Skill
         SE.circle.Use(role.mainBody.effectPoint);
     }
     /// <summary>
-    /// time is never set in this class, so the base frost buff's duration relies on the K default.
+    /// The frost lasts "time", 2 seconds as in C011002; later tiers lengthen it.
     /// </summary>
     protected virtual void CircleHit(Body body){
         Buff buff = new Buff(this,K("time").value);
