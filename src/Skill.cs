@@ -36,15 +36,15 @@ public class AttackPropertySkillEffector : SkillEffector
         }
     }
     /// <summary>
-    /// Only non-zero stats are sent to the role. Most calls omit the last argument; the elemental
-    /// attacks and ballLife pass false, and ballLife is shown as a flat number while the others are
-    /// percentages.
+    /// Only non-zero stats are sent to the role. Attack and attack speed pass true (rates); the
+    /// elemental attacks and ballLife pass false, and ballLife is shown as a flat number while the
+    /// others are percentages.
     /// </summary>
     public void Use()
     {
         if (this.attack != 0)
         {
-            this.skill.SetRoleProperty("attack", this.attack);
+            this.skill.SetRoleProperty("attack", this.attack, true);
         }
         if (this.criticalChance != 0)
         {
@@ -56,7 +56,7 @@ public class AttackPropertySkillEffector : SkillEffector
         }
         if (this.speed != 0)
         {
-            this.skill.SetRoleProperty("attackSpeed", this.speed);
+            this.skill.SetRoleProperty("attackSpeed", this.speed, true);
         }
         if (this.ballLife != 0)
         {
@@ -123,7 +123,7 @@ public class DefensePropertySkillEffector : SkillEffector
     {
         if (this.maxHP != 0)
         {
-            this.skill.SetRoleProperty("maxHP", this.maxHP);
+            this.skill.SetRoleProperty("maxHP", this.maxHP, true);
         }
         if (this.cureHP != 0)
         {
