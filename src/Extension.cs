@@ -132,10 +132,11 @@ public static class Extension
     }
 
     /// <summary>
-    /// Adds every value in order.
+    /// Replaces the list's content with the values in order.
     /// </summary>
     public static void Adds<T>(this List<T> list, params T[] values)
     {
+        list.Clear();
         list.AddRange(values);
     }
 
