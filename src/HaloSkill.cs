@@ -39,11 +39,11 @@ public class HaloSkill : Skill
                     }
                 }
             }
-            if (K(haloType).value == 3)
+            if (K(haloType).value.ToString().Contains("3"))
             {
                 foreach (var p in Singleton<PlayerManager>.Instance.petList)
                 {
-                    bcs.Add(p.buffController);
+                    if (!bcs.Contains(p.buffController)) bcs.Add(p.buffController);
                 }
             }
             if (role.isFight)
