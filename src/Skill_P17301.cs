@@ -33,10 +33,10 @@ public class Skill_P17301 : HaloSkill
 	protected override void UpdateBuff(BuffController buffController)
 	{
 		this.haloBuff = new Buff(this, this.delTime);
-		// Both values are added as flat amounts, with the flag false. This buff gets no explicit
+		// Ball life is added as a flat amount and attack as a rate. This buff gets no explicit
 		// id, unlike the other halos.
 		this.haloBuff.SetProperty("ballLife", this.K("player_ball").value, false);
-		this.haloBuff.SetProperty("attack", this.K("attack").value, false);
+		this.haloBuff.SetProperty("attack", this.K("attack").value, true);
 		buffController.AddBuff(this.haloBuff);
 	}
 }
