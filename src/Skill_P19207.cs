@@ -47,10 +47,8 @@ public class Skill_P19207 : Skill
         if (data.crit && K("Pr").value.R())
         {
             Buff buff = new Buff(this, K("ContinueTime").value);
-            // The false flag is passed for both attack speed and attack, unlike the call in
-            // Skill_P19206.
-            buff.SetProperty("attackSpeed", K("AttackSpeed").value, false);
-            buff.SetProperty("attack", K("attack").value, false);
+            buff.SetProperty("attackSpeed", K("AttackSpeed").value, true);
+            buff.SetProperty("attack", K("attack").value, true);
             role.mainBody.buffController.AddBuff(buff);
         }
     }
