@@ -10,7 +10,7 @@ public class Skill_P381_3 : Skill
 		K("ballLife").baseValue = (float)level * 0.2f + 1f;
 		K("ballLife").baseValueMax = 10f;
 		SE.attack.criticalChance = 0.2f;
-		SE.attack.criticalChance = 0.8f;
+		SE.attack.criticalDamage = 0.8f;
 		SE.attack.ballLife = K("ballLife").value;
 		SE.attack.ice = (float)level * 0.2f;
 		SE.attack.Use();
