@@ -18,7 +18,7 @@ public class Skill_P365_1 : Skill
 		K(K_AttackHitPR).baseValue = 1f;
 		K("attact").baseValue = (float)level * 1f + 1f;
 		K("amount").baseValue = 3f;
-		SE.boom.Init(5f, level);
+		SE.boom.Init(5f, K("attact").value);
 		SE.boom.effectObject = Effect.IceBoom1;
 	}
 
