@@ -23,11 +23,10 @@ public class Skill_P15004 : Skill
 		this.autoUse = true;
 		this.K(Skill.K_Cooldown).baseValue = 8f;
 		this.K("time").baseValue = 3f + (float)this.level * 0.01f;
-		// Heal is 2% plus 0.1% per level, capped at 10%. The time key is set but not passed to
-		// Init, which uses 8 and 0.5.
+		// Heal is 2% plus 0.1% per level, capped at 10%, every 0.5 s for the time key's seconds.
 		this.K("hp").baseValue = (float)this.level * 0.001f + 0.02f;
 		this.K("hp").baseValueMax = 0.1f;
-		this.SE.recovery.Init(this.K("hp").value, 8f, 0.5f);
+		this.SE.recovery.Init(this.K("hp").value, this.K("time").value, 0.5f);
 		this.SE.recovery.effectObject = Skill.Effect.Recovery;
 	}
 
