@@ -17,9 +17,9 @@ public class Skill_P99998 : Skill
         var monster = data.attackRole as Monster;
 
         if (monster == null) return;
-        // Only attackers of grade 4 are affected. Attackers that are not monsters are skipped
-        // above.
-        if (monster.grade == 4)
+        // Only boss attackers, grade 4 and up, are affected. Attackers that are not monsters are
+        // skipped above.
+        if (monster.grade >= 4)
         {
             data.attack = data.attack.M(1 + K("AttackRate").value);
         }
