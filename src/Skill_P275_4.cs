@@ -53,8 +53,8 @@ public class Skill_P275_4 : Skill
     {
         pet.ClearBuff();
         pet.mainBody.invincibility = false;
-        // The pet is restored to the caster's max HP, not its own.
-        pet.mainBody.SetHP(role.mainBody.hpMax);
+        // The pet is restored to its own max HP.
+        pet.mainBody.SetHP(pet.mainBody.hpMax);
         CreateEffect(Effect.Revive, pet.mainBody.effectPoint);
     }
 }
