@@ -15,9 +15,8 @@ public class Skill_P392_4 : Skill
 		K(K_Cooldown).baseValue = 12f;
 		K(K_AttackHitPR).baseValue = 0.4f;
 		K("amount").baseValue = 9f + (float)level;
-		// The loop count exceeds "amount" by 3 per level, e.g. level 1 gives 10 plus 3 = 13
-		// punches.
-		cycleCount = (int)K("amount").value + level * 3;
+		// One punch per "amount", e.g. level 1 gives 10 punches.
+		cycleCount = (int)K("amount").value;
 		// One punch every 0.2 seconds.
 		cycleTime = 0.2f;
 		SE.repelBlast.Init(0f, 2f, 40f);
