@@ -15,7 +15,7 @@ public class Skill_P19003 : Skill
 			return string.Concat(new string[]
 			{
 				"攻击时",
-				this.SN(this.K(Skill.K_AttackBeforePR).value.P(100f)),
+				this.SN(this.K(Skill.K_AttackHitPR).value.P(100f)),
 				"对触碰的敌人",
 				this.SE.thunderBlast.tip
 			});
@@ -27,8 +27,6 @@ public class Skill_P19003 : Skill
 		this.thunder = 1;
 		this.effectURL = "Stage/Missile/Ball/Skill3001BallPreb";
 		this.K(Skill.K_AttackHitPR).baseValue = 0.8f;
-		// The tooltip shows K_AttackBeforePR, which this skill never sets; only the 80% hit chance
-		// is given.
 		this.SE.thunderBlast.Init((float)this.level * 0.25f, 3f);
 	}
 
