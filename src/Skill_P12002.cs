@@ -59,8 +59,9 @@ public class Skill_P12002 : Skill
 			// irresistible immunity.
 			if (component && this.IsAttackLayer(component.gameObject) && !component.role.HasImmune(RoleLimitType.Irresistible))
 			{
-				// Each valid target moves toward its own random bottom point at speed 8.
-				component.role.gameObject.AddComponent<MovePoint>().SetLocalPoint(MonoSingleton<MissionManager>.Instance.currentScene.RandomBottom(), 8f, null);
+				// Each valid target moves toward its own random bottom point at speed 8 and is hurt
+				// by AttackRate on arrival.
+				component.role.gameObject.AddComponent<MovePoint>().SetLocalPoint(MonoSingleton<MissionManager>.Instance.currentScene.RandomBottom(), 8f, m => this.Hurt(m.mainBody, this.K("AttackRate").value));
 			}
 		}
 	}
