@@ -12,8 +12,7 @@ public class Skill_P299_4 : Skill
     {
         get
         {
-            // The tip shows only defense, though the attack bonuses are also applied.
-            return SE.defense.tip ?? "";
+            return SE.attack.tip + "\n" + SE.defense.tip;
         }
     }
 
