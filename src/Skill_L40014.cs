@@ -21,8 +21,8 @@ public class Skill_L40014 : Skill
         List<Pet> tempList = new List<Pet>();
         foreach (Pet pet in petList)
         {
-            // Only pets with battlePosition.y equal to 1 are counted.
-            if (pet.battlePosition.y == 1) { tempList.Add(pet); }
+            // Only pets with battlePosition.y equal to 2, the middle row, are counted.
+            if (pet.battlePosition.y == 2) { tempList.Add(pet); }
         }
         if (tempList.Count > 0)
         {
