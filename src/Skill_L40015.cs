@@ -19,8 +19,8 @@ public class Skill_L40015 : Skill
         List<Pet> tempList = new List<Pet>();
         foreach (Pet pet in petList)
         {
-            // Only pets with battlePosition.y equal to 1 are counted.
-            if (pet.battlePosition.y == 1) { tempList.Add(pet); }
+            // Only pets with battlePosition.y equal to 3, the back row, are counted.
+            if (pet.battlePosition.y == 3) { tempList.Add(pet); }
         }
         if (tempList.Count > 0)
         {
