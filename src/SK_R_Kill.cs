@@ -193,7 +193,7 @@ public class Skill_R00003 : Skill
 
     protected override void PropertyHandle()
     {
-        fire = 1;
+        thunder = 1;
         K("addAttack").baseValue = level*0.001f;
         K("count1").baseValue = 2000;
         K("count2").baseValue = 5000;
@@ -211,8 +211,7 @@ public class Skill_R00003 : Skill
 
     protected override void OnHurtEnemy(HurtData data)
     {
-        // This check reads the Burning effect, the same one Skill_R00002 uses.
-        if (task1 && Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Burning))
+        if (task1 && Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Palsy))
         {
             data.attack = data.attack.M(K("roleAttack").value);
         }
@@ -220,7 +219,7 @@ public class Skill_R00003 : Skill
 
     protected override void OnKillEnemy(HurtData data)
     {
-        if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Burning))
+        if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Palsy))
         {
             task++;
             if (task == K("count1").value)
@@ -270,7 +269,7 @@ public class Skill_R00004 : Skill
 
     protected override void PropertyHandle()
     {
-        fire = 1;
+        physical = 1;
         K("addAttack").baseValue = level*0.001f;
         K("count1").baseValue = 2000;
         K("count2").baseValue = 5000;
@@ -288,7 +287,7 @@ public class Skill_R00004 : Skill
 
     protected override void OnHurtEnemy(HurtData data)
     {
-        if (task1 && Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Burning))
+        if (task1 && Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Stun))
         {
             data.attack = data.attack.M(K("roleAttack").value);
         }
@@ -296,9 +295,9 @@ public class Skill_R00004 : Skill
 
     protected override void OnKillEnemy(HurtData data)
     {
-        // Kills count only when the target has Burning, which is the same condition as the hit
+        // Kills count only when the target has Stun, which is the same condition as the hit
         // bonus above.
-        if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Burning))
+        if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Stun))
         {
             task++;
             if (task == K("count1").value)
@@ -393,7 +392,7 @@ public class Skill_R01000 : Skill {
 
         // Only the block rate goes to the role; yr and atk stay local and are used in
         // OnPerfectBlockSelf.
-        SetRoleProperty("perfectBlockRate", pr, true);
+        SetRoleProperty("perfectBlockRate", pr);
     }
 
     protected override void OnPerfectBlockSelf(HurtData data)
