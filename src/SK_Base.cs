@@ -524,9 +524,9 @@ public class Skill_A10102 : Skill {
     {
         get
         {
-            // Here the negative value is printed as it is, after a text that already says it is a
+            // The stored value is negative, so it is negated before formatting to show a positive
             // reduction.
-            return "普通怪物掉落一星宠物的概率减少" + SN(K("monsterDropChancePet1").value.P());
+            return "普通怪物掉落一星宠物的概率减少" + SN((-K("monsterDropChancePet1").value).P());
         }
     }
 
