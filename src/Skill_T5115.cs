@@ -26,8 +26,8 @@ public class Skill_T5115 : EquipSkill
         float c = 0;
         foreach (Body body in bodyList)
         {
-            // Counts Palsy effects and scales physical attack by that count.
-            var list = Buff.GetBuffEffect(body.role, BuffEffectType.Palsy);
+            // Counts Stun effects and scales physical attack by that count.
+            var list = Buff.GetBuffEffect(body.role, BuffEffectType.Stun);
             c += list.Count;
         }
 
