@@ -4,7 +4,7 @@
 public class Skill_S4040101 : Skill
 {
     public static string Name { get { return "火焰羽毛 "; } }
-    public override string valueTips { get { return "受到伤害" + K("rate").value.P(100).T() + "的概率给敌人" + K("rate").value.P(100).T() + "伤害" + K("time").value.T() + "秒的燃烧"; } }
+    public override string valueTips { get { return "受到伤害" + K("rate").value.P(100).T() + "的概率给敌人" + K("attack").value.P(100).T() + "伤害" + K("time").value.T() + "秒的燃烧"; } }
     protected override void PropertyHandle()
     {
         K("rate").baseValue = 0.2f;
