@@ -30,8 +30,8 @@ public class Skill_S4010001 : Skill
     protected override void CycleLoop()
     {
         count++;
-        // Needs 4 quiet ticks of 1 second before shielding.
-        if (count > 3)
+        // Needs "time" quiet ticks of 1 second before shielding.
+        if (count >= this.K("time").value)
         {
             // Creates the shield once, then only tops it up to 30% of max hp without adding more.
             ShieldData sd = role.mainBody.GetShieldData(id);
