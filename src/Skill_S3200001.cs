@@ -28,4 +28,8 @@ public class Skill_S3200001 : Skill
     {
         Use();
     }
+    protected override void UseHandle()
+    {
+        this.SE.explosion.Use();
+    }
 }
