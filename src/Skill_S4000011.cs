@@ -16,11 +16,12 @@ public class Skill_S4000011 : Skill
     }
 
     /// <summary>
-    /// Every burn tick adds a new 5-second -20% attack debuff.
+    /// Every burn tick adds or renews one 5-second -20% attack debuff.
     /// </summary>
     protected override void OnBurnBuffHurt(Buff buff, int count)
     {
         Buff bf = new Buff(this, K("time").value);
+        bf.id = this.uniqueID + "_" + this.id;
         bf.SetAttack(K("rate").value);
 
         buff.sufferRole.buffController.AddBuff(bf);
