@@ -19,6 +19,15 @@ public class Skill_T5122 : EquipSkill
         role.mpController.onUseMp.AddListener(OnMp);
     }
 
+    /// <summary>
+    /// Removes the listener when the item comes off.
+    /// </summary>
+    public override void Destroy()
+    {
+        base.Destroy();
+        role.mpController.onUseMp.RemoveListener(OnMp);
+    }
+
     private void OnMp(float value)
     {
         Buff buff = new Buff(this, K("time").value);
