@@ -15,13 +15,24 @@ public class Skill_T5109 : EquipSkill
     public override void Init()
     {
         // Reacts to any fireblast card use by the player.
-        PlayerManager.Instance.player.skillCardController.onUse.AddListener((skill) =>
+        PlayerManager.Instance.player.skillCardController.onUse.AddListener(OnCardUse);
+    }
+
+    private void OnCardUse(Skill skill)
+    {
+        if (skill.id == "C012001" || skill.id == "C012002" || skill.id == "C012003" || skill.id == "C012004" || skill.id == "C012005" || skill.id == "C012006")
         {
-            if (skill.id == "C012001" || skill.id == "C012002" || skill.id == "C012003" || skill.id == "C012004" || skill.id == "C012005" || skill.id == "C012006")
-            {
-                Use();
-            }
-        });
+            Use();
+        }
+    }
+
+    /// <summary>
+    /// Removes the listener when the item comes off.
+    /// </summary>
+    public override void Destroy()
+    {
+        base.Destroy();
+        PlayerManager.Instance.player.skillCardController.onUse.RemoveListener(OnCardUse);
     }
 
     protected override void PropertyHandle()
