@@ -14,8 +14,8 @@ public class Skill_S4020000 : Skill
     }
     protected override void OnAttackBefore()
     {
-        // Each trigger resets the charge count to 5, so unused charges do not stack up.
-        count = 5;
+        // Each trigger resets the charges to the count value, so unused charges do not stack up.
+        count = (int)K("count").value;
     }
 
     int count = 0;
