@@ -44,10 +44,10 @@ public class Skill_T5117 : EquipSkill
     {
         // The existing buff is replaced so that only one stack buff with this id exists.
         role.buffController.RemoveBuff(id);
-        Buff buff = new Buff(this, 4f);
+        Buff buff = new Buff(this, K("time").value);
         buff.id = id;
         // Defense grows 10 percent per stack, e.g. 5 stacks give 50 percent of current defense.
-        buff.SetDefense(role.property.defense.value * 0.1f * count);
+        buff.SetDefense(role.property.defense.value * K("def").value * count);
 
         // Hp regeneration applies only from the maximum of 20 stacks.
         if (count >= K("count").value)
@@ -58,15 +58,13 @@ public class Skill_T5117 : EquipSkill
         role.buffController.AddBuff(buff);
     }
 
-    private float time = 4f;
-
     /// <summary>
     /// Stacks reset to 0 after 4 seconds without a hit.
     /// </summary>
     protected override void Loop()
     {
         currentTime += Time.deltaTime;
-        if (currentTime >= time)
+        if (currentTime >= K("time").value)
         {
             count = 0;
         }
