@@ -18,11 +18,11 @@ public class Skill_S4000005 : Skill
     }
 
     /// <summary>
-    /// Only damage sourced from a burning buff is multiplied.
+    /// Only damage sourced from a burning buff on a paralysed enemy is multiplied.
     /// </summary>
     protected override void OnHurtEnemy(HurtData data)
     {
-        if (data.source is Buff && ((Buff)data.source).HasEffect(typeof(BurningBuffEffect)))
+        if (data.source is Buff && ((Buff)data.source).HasEffect(typeof(BurningBuffEffect)) && Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Palsy))
         {
             data.attack = data.attack.M(this.K("attack").value);
         }
