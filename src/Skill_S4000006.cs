@@ -22,11 +22,11 @@ public class Skill_S4000006 : Skill
     }
 
     /// <summary>
-    /// Explodes on every burning-buff damage tick.
+    /// Explodes when thunder damage hits a burning enemy; the explosion's own hits do not chain.
     /// </summary>
     protected override void OnHurtEnemy(HurtData data)
     {
-        if (data.source is Buff && ((Buff)data.source).HasEffect(typeof(BurningBuffEffect)))
+        if (data.source != this && data.element.type == HurtType.THUNDER && Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Burning))
         {
             SE.boom.Use(data.sufferBody.effectPoint);
         }
