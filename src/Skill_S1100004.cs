@@ -6,8 +6,7 @@ public class Skill_S1100004 : Skill
 
     protected override void PropertyHandle()
     {
-        // Used as a multiplier, so level 1 gives 1.0 and leaves damage unchanged; level 3 triples
-        // it.
+        // The bonus on top of full damage: level 1 adds 100%, level 2 adds 200%.
         K("Rate").baseValue = 1f * level;
     }
 
@@ -16,7 +15,7 @@ public class Skill_S1100004 : Skill
         if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Burning))
         {
             // Multiplies only when the target is Burning; other hits pass through untouched.
-            data.attack = BigIntegerUtils.Multiply(data.attack, K("Rate").value);
+            data.attack = BigIntegerUtils.Multiply(data.attack, 1 + K("Rate").value);
         }
     }
 }
