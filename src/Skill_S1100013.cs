@@ -6,8 +6,7 @@ public class Skill_S1100013 : Skill
 
     protected override void PropertyHandle()
     {
-        // Used as a multiplier, so level 1 gives 1.0 and leaves damage unchanged; level 2 doubles
-        // it.
+        // The bonus on top of full damage: level 1 adds 100%, level 2 adds 200%.
         K("Rate").baseValue = 1f * level;
     }
 
@@ -17,7 +16,7 @@ public class Skill_S1100013 : Skill
         {
             // Multiplies only when the target carries the Stun effect; other hits pass through
             // untouched.
-            data.attack = BigIntegerUtils.Multiply(data.attack, K("Rate").value);
+            data.attack = BigIntegerUtils.Multiply(data.attack, 1 + K("Rate").value);
         }
     }
 }
