@@ -24,9 +24,8 @@ public class Skill_S1001002 : Skill
 	{
 		if (BigIntegerUtils.Ratio(data.sufferBody.hp, data.sufferBody.hpMax) < K("life").value)
 		{
-			// Replaces attack by multiplying it, so at level 2 the hit deals 3× damage rather than
-			// adding 3×.
-			data.attack = BigIntegerUtils.Multiply(data.attack, K("attack").value);
+			// Adds the extra damage on top, so at level 2 the hit deals 1 + 3 = 4× damage.
+			data.attack += BigIntegerUtils.Multiply(data.attack, K("attack").value);
 		}
 	}
 	#endregion
