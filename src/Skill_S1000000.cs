@@ -13,6 +13,6 @@ public class Skill_S1000000 : Skill
 	protected override void PropertyHandle ()
 	{
 		// Attack rises 5% per level: level 3 gives 0.15.
-		SetRoleProperty ("attack", level * 0.05f);
+		SetRoleProperty ("attack", level * 0.05f, true);
 	}
 }
