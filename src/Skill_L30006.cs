@@ -10,7 +10,7 @@ public class Skill_L30006 : Skill
     /// </summary>
     protected override void PropertyHandle()
     {
-        // The value is negative, −0.1 per level, which lowers the skill gold cost.
-        SetRoleProperty("cardGoldReduce", level * -0.1f);
+        // The value is 0.1 per level, which lowers the skill gold cost.
+        SetRoleProperty("cardGoldReduce", level * 0.1f);
     }
 }
