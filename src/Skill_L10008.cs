@@ -7,11 +7,15 @@ public class Skill_L10008 : Skill
 
 
     /// <summary>
-    /// The rate is recomputed on every shield hit instead of in PropertyHandle.
+    /// 属性处理
     /// </summary>
-    protected override void OnHurtShield(HurtData data)
+    protected override void PropertyHandle()
     {
         K("rate").baseValue = level * 0.1f;
+    }
+
+    protected override void OnHurtShield(HurtData data)
+    {
         // Damage drops by a rate of level × 0.1, so level 3 removes 30% of the hit.
         data.attack -= data.attack.M(K("rate").value);
     }
