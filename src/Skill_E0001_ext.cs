@@ -141,7 +141,7 @@ public class Skill_E1005_2 : HaloSkill
         // updates map to the same halo buff.
         base.haloBuff = new Buff(this, base.delTime);
         base.haloBuff.id = base.uniqueID + "_" + base.id;
-        base.haloBuff.SetProperty("pet_attack", K("pet_attack").value, true);
+        base.haloBuff.SetProperty("attackPet", K("pet_attack").value, false);
         buffController.AddBuff(base.haloBuff);
     }
 }
