@@ -18,13 +18,13 @@ public class Skill_F100020 : Skill
     }
 
     /// <summary>
-    /// Can trigger on every hit taken, with a radius-5 boom centred on the body that was hit.
+    /// Can trigger on death, with a radius-5 boom centred on the role's body.
     /// </summary>
-    protected override void OnInjuredSelf(HurtData data)
+    protected override void OnDeadSelf()
     {
         if (K("pr").value.R())
         {
-            SE.boom.Use(data.sufferBody.effectPoint);
+            SE.boom.Use(role.mainBody.effectPoint);
         }
     }
 }
