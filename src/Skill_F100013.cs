@@ -10,14 +10,14 @@ public class Skill_F100013 : Skill
 
     protected override void PropertyHandle()
     {
-        cycleTime = 6f;
+        cycleTime = 5f;
         isCycleLoop = true;
     }
 
     protected override void CycleLoop()
     {
-        // A 3-second buff every 6 seconds. The tooltip text still shows 2 in 5.
-        Buff buff = new Buff(this, 3);
+        // A 2-second buff every 5 seconds, as the tooltip shows.
+        Buff buff = new Buff(this, 2);
         buff.SetInvincibility();
         role.buffController.AddBuff(buff);
     }
