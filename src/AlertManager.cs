@@ -42,13 +42,6 @@ public class AlertManager
             Alert.Show("魔法值不够");
         });
 
-        // The same handler is registered twice here, so a single onPetFull event shows the alert
-        // twice.
-        pm.onPetFull.AddListener(delegate ()
-        {
-            Alert.Show("出战宠物已满");
-        });
-
         pm.onPetFull.AddListener(delegate ()
         {
             Alert.Show("出战宠物已满");
