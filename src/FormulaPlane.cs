@@ -143,11 +143,11 @@ public class FormulaPlane: MonoBehaviour
         }
         if (s5Toggle.isOn)
         {
-            // Grades 5 to 19 are merged once and cached. AddRange appends into the grade-5 list
-            // stored in the dictionary itself, so that shared list grows too.
+            // Grades 5 to 19 are merged once into a copy of the grade-5 list and cached, so the
+            // list stored in the dictionary itself does not grow.
             if (list5d == null)
             {
-                list5d = SkillManager.skillFormulaByGradeDictionary[5];
+                list5d = new List<SkillFormula>(SkillManager.skillFormulaByGradeDictionary[5]);
                 for (int i = 6; i < 20; i++)
                 {
                     if (SkillManager.skillFormulaByGradeDictionary.ContainsKey(i))
