@@ -180,6 +180,7 @@ public class ForgePlane : MonoBehaviour
 
 
         UpdateGradeStuffHandle();
+        UpdateLine(c1);
 
         // Any change of selection swaps the last forged item back to the preview image of the new
         // grade and slot.
@@ -239,8 +240,9 @@ public class ForgePlane : MonoBehaviour
         {
             equipImage.gameObject.SetActive(true);
             equipImage.equip = equip;
-            // A listener is added on every non-null call and never removed, so after several
-            // forges one click runs EquipClickHandle once per call.
+            // The listener is removed before it is added, so one click runs EquipClickHandle once
+            // however many forges came before.
+            equipImage.onMouseClick.RemoveListener(EquipClickHandle);
             equipImage.onMouseClick.AddListener(EquipClickHandle);
             previewImg.gameObject.SetActive(false);
         }
