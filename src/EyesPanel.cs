@@ -82,9 +82,8 @@ public class EyesPanel : BasePanel
             {
                 var value = BigInteger.Parse(eo.payCount);
 
-                // The cost shows white only when it is strictly below the current gold; otherwise
-                // it shows red.
-                if (value < Singleton<PlayerManager>.Instance.gold)
+                // The cost shows white when the current gold covers it; otherwise it shows red.
+                if (value <= Singleton<PlayerManager>.Instance.gold)
                 {
                     t.text += $"\n<color=#FFFFFF>支付{value}金币</color>";
                 }
@@ -97,8 +96,8 @@ public class EyesPanel : BasePanel
             {
                 var value = int.Parse(eo.payCount);
 
-                // The colour here is based on the total pet count, including fighting pets.
-                if (value < Singleton<PlayerManager>.Instance.petList.Count)
+                // The colour here is based on the resting pets, the only ones payment takes.
+                if (value <= Singleton<PlayerManager>.Instance.petList.FindAll(p => !p.isFight).Count)
                 {
                     t.text += $"\n<color=#FFFFFF>失去{value}个宠物</color>";
                 }
