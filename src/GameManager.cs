@@ -118,7 +118,7 @@ public class GameManager : MonoSingleton<GameManager>
         PlayerPrefs.SetString("ShopItemCode", backups["ShopItemCode"] as string);
         PlayerPrefs.SetString("TodoSkillSpoils", backups["TodoSkillSpoils"] as string);
         PlayerPrefs.SetString("PoolSkillSpoils", backups["PoolSkillSpoils"] as string);
-        PlayerPrefs.SetString("LastMapPhaseType", mm.phase.ToString());
+        PlayerPrefs.SetString("LastMapPhaseType", mm.lastMapPhaseType.ToString());
         PlayerPrefs.SetString("PhaseType", mm.phase.ToString());
         PlayerPrefs.SetString("MissionSkillData", mm.difficultyData.missionData.monsterSkill);
         PlayerPrefs.SetString("MissionEliteSkillData", mm.difficultyData.missionEliteData.monsterSkill);
