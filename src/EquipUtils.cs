@@ -588,10 +588,9 @@ public class EquipUtils
         }
         if (string.IsNullOrEmpty(vo.talentAttributes))
         {
-            // This branch calls the four-argument overload, the same one MakeEquip(int,int,int)
-            // uses for the main attributes. So a regenerated talent string also includes the
-            // part's fixed attribute.
-            vo.talentAttributes = EquipToAttributesHandle(10, vo.grade, vo.parts, vo.level);
+            // The same talent roll MakeEquip(int,int,int) uses, without the part's fixed
+            // attribute.
+            vo.talentAttributes = EquipToTalentHandle(10, vo.grade, vo.parts, vo.level);
         }
         string[] talentAttributes = vo.talentAttributes.Split(';');
 
