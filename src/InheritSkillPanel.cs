@@ -32,11 +32,11 @@ public class InheritSkillPanel : BasePanel
                 // toward the limit stay as they are.
                 skillSpoilsBox.ClearSelect();
                 SetSkill(sbi);
-                // Selecting a new skill is refused once the limit is reached, but deselecting is
-                // always allowed.
+                // Selecting a locked skill, or a new one once the limit is reached, is refused, but
+                // deselecting is always allowed.
                 if (!currentSbi.Selection)
                 {
-                    if (skillSpoilsBox.GetSelectionCount >=
+                    if (currentSbi.isLock || skillSpoilsBox.GetSelectionCount >=
                         PlayerManager.Instance.player.property.inheritSkillAmount.value)
                     {
                         return;
@@ -149,13 +149,6 @@ public class InheritSkillPanel : BasePanel
 
     void SetSkill(SkillSelectImage sbi)
     {
-        // Because of this early return the null branch further down never runs, so the card keeps
-        // showing the last skill.
-        if (sbi == null)
-        {
-            return;
-        }
-
         currentSbi = sbi;
         if (sbi != null)
         {
