@@ -119,7 +119,7 @@ public class MissionMediator : Mediator
             }
 
             // Horizontal scrolling is turned off during a drag so the pet list does not scroll
-            // under the finger; LoopPet turns it back on only when the drop lands in a zone.
+            // under the finger; LoopPet turns it back on when the drag ends.
             um.battlePetPanel.scrollRect.horizontal = false;
 
             um.battlePetPanel.petLine.gameObject.SetActive(true);
@@ -145,8 +145,7 @@ public class MissionMediator : Mediator
     }
 
     /// <summary>
-    /// Handles the release of a pet drag; nothing in the shown code calls it, so the drop logic
-    /// below has no effect unless it is called each frame.
+    /// Handles the release of a pet drag; Update calls it each frame.
     /// </summary>
     void LoopPet()
     {
@@ -156,15 +155,20 @@ public class MissionMediator : Mediator
 
             um.battlePetPanel.petLine.gameObject.SetActive(false);
 
-            // The line is hidden on every release, but a release with no drag, a box pet dropped
-            // back on the box, or a drop outside both zones leaves the drag state untouched.
+            // The line is hidden on every release; a box pet dropped back on the box, or a drop
+            // outside both zones, cancels the drag: scrolling comes back and the drag state is
+            // cleared.
             if (!downBoxPet && !downBattlePet) return;
 
-            if (downBoxPet && putPetPanelEnter) return;
-
-            if (!putPetPanelEnter && !putPetBattleEnter) return;
-
             um.battlePetPanel.scrollRect.horizontal = true;
+
+            if (downBoxPet && putPetPanelEnter || !putPetPanelEnter && !putPetBattleEnter)
+            {
+                downBoxPet = false;
+                downBattlePet = false;
+                currentPetImage = null;
+                return;
+            }
 
             if (currentPetImage)
             {
@@ -203,8 +207,8 @@ public class MissionMediator : Mediator
 
 
 
-                // The drag state is cleared only after a handled drop, and the count label is
-                // rebuilt from the live fight count.
+                // The drag state is cleared after a handled drop, and the count label is rebuilt
+                // from the live fight count.
                 downBoxPet = false;
                 downBattlePet = false;
                 currentPetImage = null;
@@ -515,8 +519,8 @@ public class MissionMediator : Mediator
     }
 
     /// <summary>
-    /// Buffs are cleared first, then hp is raised by hpMax times the rate; mp is raised from the
-    /// current mp, not from the max.
+    /// Buffs are cleared first, then hp is raised by hpMax times the rate and mp by mpMax times
+    /// the rate.
     /// </summary>
     void PostwarHandle()
     {
@@ -537,7 +541,7 @@ public class MissionMediator : Mediator
         }
         if (pm.player.property.battleRecoverMP.value > 0)
         {
-            pm.player.mpController.mp += pm.player.mpController.mp * pm.player.property.battleRecoverMP.value;
+            pm.player.mpController.mp += pm.player.mpController.mpMax * pm.player.property.battleRecoverMP.value;
         }
     }
 
