@@ -73,6 +73,15 @@ public class PetBattlePanel : BasePanel
         petBattleRow3.onEnter.AddListener(p => {
             OnMouseEnter(new Vector2(int.Parse(p.name), 3));
         });
+        petBattleRow1.onExit.AddListener(p => {
+            point = Vector2.zero;
+        });
+        petBattleRow2.onExit.AddListener(p => {
+            point = Vector2.zero;
+        });
+        petBattleRow3.onExit.AddListener(p => {
+            point = Vector2.zero;
+        });
 
         petBattleRow1.onDown.AddListener(p => {
             DownBattlePetImage(p);
@@ -95,8 +104,8 @@ public class PetBattlePanel : BasePanel
     }
 
     /// <summary>
-    /// Last hovered slot as (slot, row); it stays set until the pointer enters the bag, so a drop
-    /// elsewhere reuses the last slot.
+    /// Last hovered slot as (slot, row); it goes back to zero when the pointer leaves a slot or
+    /// enters the bag, so a drop outside the rows sends zero.
     /// </summary>
     public Vector2 point;
 
