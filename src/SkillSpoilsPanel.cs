@@ -418,12 +418,12 @@ public class SkillSpoilsPanel : BasePanel
         }
         else
         {
-            // Levelling up needs a selected card and a slot skill below its maxLevel. The card
-            // type is not checked here.
+            // Levelling up needs a selected card and a slot skill whose own level is below its
+            // maxLevel. The card type is not checked here.
             if (selectBoxSkill != null)
             {
                 //等级不足最大
-                levelupBtn.interactable = selectSkill.skill.level == selectSkill.skill.maxLevel ? false : true;
+                levelupBtn.interactable = selectSkill.skill.isLevelMax ? false : true;
 
                 //类型正确
                 if (((selectSkill.name == "active" && selectBoxSkill.skill is IActiveSkill) || (selectSkill.name == "passive" && !(selectBoxSkill.skill is IActiveSkill))))
