@@ -116,10 +116,9 @@ public class DifficultyData
             default:
                 break;
         }
-        // Only the text and mission data see the clamped difficulty. DropData gets the raw value,
-        // so drop chances keep growing past level 9.
+        // The text, drop and mission data all see the clamped difficulty.
         data.difficultyTextData = new DifficultyTextData(data);
-        data.dropData = new DropData(value);
+        data.dropData = new DropData(data.difficulty);
         data.missionData = new MissionData(data);
         data.missionEliteData = new MissionEliteData(data);
         data.missionBossData = new MissionBossData(data);
