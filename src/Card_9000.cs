@@ -6,9 +6,9 @@ public class Card_9000 : Card
 
     protected override void PropertyHandle()
     {
-        // The command built below is never passed to SetCardCommand.
         repeat = true;
 
         LearnSkillCardCommand command = new LearnSkillCardCommand();
+        SetCardCommand(command);
     }
 }
