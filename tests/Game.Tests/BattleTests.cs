@@ -203,6 +203,14 @@ public class BattleTests
         play.pm.skillArtifactController.AddSkill("S4000008", 1);
         Assert.Equal(3f, Give(b => b.SetStun()).currentTime);
         Assert.Equal(1f, Give(b => b.SetDefense(-100)).currentTime);
+        // A full block value (C517001's buff) stops a blocked blow, and a 6 s shield outlasts a second.
+        Body hero = play.pm.player.mainBody;
+        play.pm.player.property.blockRate.baseValue = 1;
+        play.pm.player.property.blockValue.baseValue = 1;
+        Assert.Equal(0, (int)hero.Hurt(100, 0, 0, null, null, null).attack);
+        hero.AddShield("test", 1000000, 6f);
+        play.Do("wait 1");
+        Assert.NotNull(hero.GetShieldData("test"));
     }
 
     [Fact] public void DeathLeadsToTheSettlement() { Isolated.Run(DeathLeadsToTheSettlementBody); }
