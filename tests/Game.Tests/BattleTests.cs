@@ -203,6 +203,11 @@ public class BattleTests
         play.pm.skillArtifactController.AddSkill("S4000008", 1);
         Assert.Equal(3f, Give(b => b.SetStun()).currentTime);
         Assert.Equal(1f, Give(b => b.SetDefense(-100)).currentTime);
+        // A pet's passive 攻击1 at level 10 (+200 %) raises its attack.
+        Pet first = play.pm.battlePetList.First();
+        BigInteger attack = first.property.attack.bigValue;
+        first.skillController.AddSkill("P10001", 10);
+        Assert.True(first.property.attack.bigValue > attack);
         // A full block value (C517001's buff) stops a blocked blow, and a 6 s shield outlasts a second.
         Body hero = play.pm.player.mainBody;
         play.pm.player.property.blockRate.baseValue = 1;

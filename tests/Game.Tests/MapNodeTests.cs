@@ -22,7 +22,9 @@ public class MapNodeTests
         OpenNode(play, MapManager.MissionType.Eyes);
         Assert.True(play.IsOpen("EyesPanel"));
         EyesData data = EyesManager.eyesDataList.First(e => e.explain == play.host.ui.eyesPanel.explainText.text);
-        // Option 2 costs an idle pet: the three starter pets all fight, so nothing is paid or granted.
+        // Option 2 costs an idle pet: the three starter pets all fight, so its cost shows red and
+        // nothing is paid or granted.
+        Assert.Contains("<color=#FF000D>失去", play.Do("show"));
         play.Do("press EyesPanel/box/TextButton(Clone)#2");
         Assert.Equal(3, play.pm.petList.Count);
         // Option 1 costs gold the new run doesn't have: the shortage alert, and nothing granted.
