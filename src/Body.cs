@@ -389,7 +389,7 @@ public class Body : MonoBehaviour, ILimit {
         // flagged by a listener skips the roll.
         if (crit || UnityEngine.Random.value < hurtData.criticalChance + role.property.sufferCriticalChance.value - role.property.toughnessCriticalChance.value) {
             // E.g. criticalDamage 0.5 with no modifiers gives a ratio of 1.5, so 200 becomes 300.
-            criticalRatio += hurtData.criticalDamage + role.property.sufferCriticalDamage.value - role.property.toughnessCriticalChance.value;
+            criticalRatio += hurtData.criticalDamage + role.property.sufferCriticalDamage.value - role.property.toughnessCriticalDamage.value;
             crit = true;
         }
         hurtData.crit = crit;
@@ -480,9 +480,11 @@ public class Body : MonoBehaviour, ILimit {
                 deadCode = hurtData.attackRole.id + "的" + hurtData.skill.id + "对你造成" + hurtData.attack.Counting() + "伤害";
             }
             CreateHP(hurtData.attack.ToString(), hurtData.crit);
+            // The killer hears of the kill before death clears the body's buffs, so its skills can
+            // still see what the enemy was suffering.
+            hurtData.attackRole?.onKillEnemy.Invoke(hurtData);
             Dead();
             onDead.Invoke(hurtData);
-            hurtData.attackRole?.onKillEnemy.Invoke(hurtData);
             settlementHP = 0;
             settlementCrit = false;
         } else {

@@ -40,6 +40,7 @@ public class Property
     public PropertyVO blockValue = new PropertyVO();
     public PropertyVO perfectBlockRate = new PropertyVO();
     public PropertyVO toughnessCriticalChance = new PropertyVO();
+    public PropertyVO toughnessCriticalDamage = new PropertyVO();
     public PropertyVO sufferCriticalChance = new PropertyVO();
     public PropertyVO sufferCriticalDamage = new PropertyVO();
     public PropertyVO sufferAttack = new PropertyVO();
