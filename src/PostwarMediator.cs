@@ -172,8 +172,9 @@ public class PostwarMediator : Mediator
         });
 
         um.skillSpoilsPanel.onLevelup.AddListener((skill, skill1, type) => {
-            // A max-level target takes no exp, and the source skill is not consumed.
-            if (skill1.isLevelMax)
+            // A max-level target takes no exp, and the source skill is not consumed; nor is a pool
+            // card the gold does not cover.
+            if (skill1.isLevelMax || type == "pool" && skill.gold > pm.gold)
             {
                 return;
             }
@@ -195,8 +196,10 @@ public class PostwarMediator : Mediator
         });
 
         um.skillSpoilsPanel.onReplace.AddListener((skill, skill1, type) => {
-            // The card's price is the one shown, taken before the exp below raises its level.
+            // The card's price is the one shown, taken before the exp below raises its level; a pool
+            // card the gold does not cover is not taken.
             int gold = skill.gold;
+            if (type == "pool" && gold > pm.gold) return;
             // The new skill takes the replaced skill's provideExp before the old one is removed.
             var skillInstance = pm.skillCardController.AddSkill(skill);
             skillInstance.AddExp(skill1.provideExp);
@@ -225,6 +228,7 @@ public class PostwarMediator : Mediator
                 Alert.Show("同时只能存在同一种主动技能");
                 return;
             }
+            if (type == "pool" && skill.gold > pm.gold) return;
             um.skillSpoilsPanel.UseSkill(pm.skillCardController.AddSkill(skill));
 
             if (type == "pool")
