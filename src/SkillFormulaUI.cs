@@ -104,8 +104,9 @@ public class SkillFormulaUI : MonoBehaviour
 
         formulaSkill.SetSkill(formula.skill);
         formulaSkill.isLock = !Singleton<PlayerManager>.Instance.HasUnlockSkill(formula.skill.id);
-        // Adds a new listener on every call. Because this row is reused on each page, one click on
-        // the result icon fires onClickSkill once for every time the row has been set.
+        // The row is reused on each page, so the listener of the last call is dropped first and one
+        // click on the result icon fires onClickSkill once.
+        formulaSkill.onMouseClick.RemoveAllListeners();
         formulaSkill.onMouseClick.AddListener((GameImage v) =>
         {
             onClickSkill.Invoke((v as SkillImage).skill);
