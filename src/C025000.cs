@@ -51,6 +51,8 @@ public class Skill_C025000 : HaloSkill
         K(haloType).baseValue = 1f;
     }
 
+    float hpGiven;
+
     protected override void UpdateBuff(BuffController buffController)
     {
         // The buff is rebuilt from the current ally count on each update, so it always matches how
@@ -58,9 +60,10 @@ public class Skill_C025000 : HaloSkill
         List<Body> list = MissionManager.GetAllSurvivalAlly(false);
         int count = list.Count;
         haloBuff = new Buff(this, delTime);
-        // Adds current HP equal to the new max HP bonus on every update. Since this runs again
-        // each time, HP can keep rising while the bonus stays the same.
-        BigInteger hp = role.mainBody.hpMax.M(K("hp").value * count);
+        // Adds current HP for the part of the max HP bonus that the last update did not give, so a
+        // bonus that stays the same heals nothing.
+        BigInteger hp = role.mainBody.hpMax.M(Mathf.Max(0, K("hp").value * count - hpGiven));
+        hpGiven = K("hp").value * count;
         // E.g. level 10 with 3 allies gives (0.01 + 0.05) * 3 = 18% max HP.
         haloBuff.SetProperty("maxHP", K("hp").value * count, true);
         role.mainBody.SetHP(role.mainBody.hp + hp);
