@@ -10,7 +10,6 @@ public class PetShowPlane : MonoBehaviour
 
     void Start()
     {
-        petListBox.SynchroPlayer();
         foreach (string id in PetManager.petIdList)
         {
             Pet pet = RoleFactory.GetPet(id, 1);
