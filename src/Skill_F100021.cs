@@ -9,9 +9,24 @@ public class Skill_F100021 : Skill
 
     protected override void PropertyHandle()
     {
-        // The value is negative, so it lowers the healing that targets receive. The tip shows the
-        // same stored value.
-        SetRoleProperty("beCure", -0.8f);
+        index = 1;
+        // The value is negative, so it lowers the healing that the enemies receive. The tip shows
+        // the same stored value.
+        K("beCure").baseValue = -0.8f;
+        cycleTime = 1;
+        isCycleLoop = true;
+    }
+
+    protected override void CycleLoop()
+    {
+        // Every second, each living enemy gets a 1-second healing cut, renewed under the skill's id.
+        foreach (var i in MissionManager.GetAllSurvivalAlly(true))
+        {
+            Buff buff = new Buff(this, 1);
+            buff.id = id;
+            buff.SetProperty("beCure", K("beCure").value, false);
+            i.buffController.AddBuff(buff);
+        }
     }
 
 }
