@@ -280,9 +280,9 @@ public class UIManager : MonoSingleton<UIManager>
     /// <returns></returns>
     public Mediator GetMediator(System.Type t)
     {
-        // Init removes every mediator once it reports ready, so this lookup only finds mediators
-        // that have not yet finished initialising. After the init event has fired it returns null.
-        foreach (Mediator mediator in mediators)
+        // Init removes every mediator from its list once it reports ready, so this lookup reads the
+        // mediator components themselves.
+        foreach (Mediator mediator in gameObject.GetComponents<Mediator>())
         {
             if (mediator.GetType() == t)
             {
