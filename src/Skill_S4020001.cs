@@ -35,8 +35,8 @@ public class Skill_S4020001 : Skill
 
     protected override void OnKillEnemy(HurtData data)
     {
-        // Rolls the 5% chance on every kill event that reaches this handler.
-        if (K("rate").value.R())
+        // Rolls the 5% chance on each kill of a frozen enemy.
+        if (Buff.HasBuffEffect(data.sufferBody.role, BuffEffectType.Froze) && K("rate").value.R())
         {
             SE.circle.Use(data.sufferBody.effectPoint);
         }
