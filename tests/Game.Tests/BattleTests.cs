@@ -203,6 +203,10 @@ public class BattleTests
         play.pm.skillArtifactController.AddSkill("S4000008", 1);
         Assert.Equal(3f, Give(b => b.SetStun()).currentTime);
         Assert.Equal(1f, Give(b => b.SetDefense(-100)).currentTime);
+        // 冰霜之击 counts the kill of a frosted monster: the killer hears of it before death clears the buffs.
+        Skill strike = play.pm.player.skillEquipController.AddSkill("R00001", 1);
+        frozen.mainBody.Hurt(frozen.mainBody.hp * 10, 0, 0, null, strike, play.pm.player);
+        Assert.Equal(1, strike.task);
         // A pet's passive 攻击1 at level 10 (+200 %) raises its attack.
         Pet first = play.pm.battlePetList.First();
         BigInteger attack = first.property.attack.bigValue;
@@ -210,12 +214,37 @@ public class BattleTests
         Assert.True(first.property.attack.bigValue > attack);
         // A full block value (C517001's buff) stops a blocked blow, and a 6 s shield outlasts a second.
         Body hero = play.pm.player.mainBody;
+        // Crit-chance toughness lowers the chance of a crit, not its damage.
+        play.pm.player.property.blockRate.baseValue = 0;
+        BigInteger crit = hero.Hurt(100, 2, 0.5f, null, null, null).attack;
+        play.pm.player.property.toughnessCriticalChance.baseValue = 0.2f;
+        Assert.Equal(crit, hero.Hurt(100, 2, 0.5f, null, null, null).attack);
+        // 黑领结's halo gives health with its max health bonus once, not again at each renewal.
+        play.pm.skillCardController.AddSkill("C025000", 1);
+        play.Do("wait 3.5");
+        hero.SetHP(hero.hp / 2);
+        BigInteger half = hero.hp;
+        play.Do("wait 3");
+        Assert.True(hero.hp <= half);
         play.pm.player.property.blockRate.baseValue = 1;
         play.pm.player.property.blockValue.baseValue = 1;
         Assert.Equal(0, (int)hero.Hurt(100, 0, 0, null, null, null).attack);
         hero.AddShield("test", 1000000, 6f);
         play.Do("wait 1");
         Assert.NotNull(hero.GetShieldData("test"));
+    }
+
+    [Fact] public void AFloorSkillCutsTheHeroesHealing() { Isolated.Run(AFloorSkillCutsTheHeroesHealingBody); }
+
+    static void AFloorSkillCutsTheHeroesHealingBody()
+    {
+        // A battle node whose floor skill is 莆系疗法: the enemies of the monsters heal 80 % less.
+        var play = Play.ToTheMap();
+        play.mm.Phase_Map("BattleScene&MapMissionData&F100021;");
+        play.Do("press MapPanel/box/battleSceneFactorBtn(Clone)");
+        play.Do("press battleGuide/exitBtn");
+        play.Do("wait 1.5");
+        Assert.Equal(-0.8f, play.pm.player.property.beCure.value, 3);
     }
 
     [Fact] public void DeathLeadsToTheSettlement() { Isolated.Run(DeathLeadsToTheSettlementBody); }

@@ -18,5 +18,7 @@ public class HostStartTests
         Assert.Matches(@"text +MainPanel/levelText: 最高到达\d+层", screen);
         Assert.Contains("button   MainPanel/intoBtn", screen);
         Assert.Contains("text     MainPanel/intoText: 开始", screen);
+        // The mediators stay found once all of them have reported ready.
+        Assert.IsType<MainMediator>(MonoSingleton<UIManager>.Instance.GetMediator(typeof(MainMediator)));
     }
 }

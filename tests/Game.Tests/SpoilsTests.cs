@@ -143,6 +143,14 @@ public class SpoilsTests
         Take(play, "", "passive", "levelupBtn");
         Assert.Equal(2, passive.level);
         Assert.Equal(100, (int)passive.exp);
+        // Gold spent after a card is picked leaves it unpaid: it gives no exp and stays in the pool.
+        OfferCards(play, "C001001");
+        play.Do("press " + Pool);
+        play.Do("press " + Bag + "passive");
+        play.pm.SubGold(play.pm.gold);
+        play.Do("press SkillSpoilsPanel/levelupBtn");
+        Assert.Equal(100, (int)passive.exp);
+        Assert.Single(play.pm.poolSkills);
         Isolated.Run(ContinueWithTheExp, play.saveDir);
     }
     static void ContinueWithTheExp(string dir)
@@ -235,6 +243,11 @@ public class SpoilsTests
         string row = "SkillSynthesisPanel/formulaPlane/box/SkillFormulaUI(Clone)";
         string other = row + new[] { "", "#2", "#3", "#4" }.First(n => play.host.Find(row + n).GetComponent<SkillFormulaUI>().formula.skill.id != "C001007");
         row += new[] { "", "#2", "#3", "#4" }.First(n => play.host.Find(row + n).GetComponent<SkillFormulaUI>().formula.skill.id == "C001007");
+        // The rows are reused page after page; a click on a result still opens its tip once.
+        int tips = 0;
+        play.host.Find(row).GetComponent<SkillFormulaUI>().onClickSkill.AddListener(s => tips++);
+        play.Do("press " + row + "/FormulaSkill");
+        Assert.Equal(1, tips);
         play.Do("press " + row + "/FormulaBtn");
         // One ingredient is not enough.
         string bag = "SkillSynthesisPanel/synthesisPlane/skillBagBox/";
