@@ -212,7 +212,6 @@ public class BattleTests
         BigInteger attack = first.property.attack.bigValue;
         first.skillController.AddSkill("P10001", 10);
         Assert.True(first.property.attack.bigValue > attack);
-        // A full block value (C517001's buff) stops a blocked blow, and a 6 s shield outlasts a second.
         Body hero = play.pm.player.mainBody;
         // Crit-chance toughness lowers the chance of a crit, not its damage.
         play.pm.player.property.blockRate.baseValue = 0;
@@ -226,6 +225,7 @@ public class BattleTests
         BigInteger half = hero.hp;
         play.Do("wait 3");
         Assert.True(hero.hp <= half);
+        // A full block value (C517001's buff) stops a blocked blow, and a 6 s shield outlasts a second.
         play.pm.player.property.blockRate.baseValue = 1;
         play.pm.player.property.blockValue.baseValue = 1;
         Assert.Equal(0, (int)hero.Hurt(100, 0, 0, null, null, null).attack);
